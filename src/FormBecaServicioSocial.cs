@@ -123,8 +123,8 @@ namespace Constancias_SIAE
 
             //Calcula al Alumno y su informacion para la 
             //Constancia de la Beca de Servicio Social
-            CalcularAlumnosDatosFacultad.CalculaAlumnoDatosFacultad alumnos_semestre_anterior =
-               new CalcularAlumnosDatosFacultad.CalculaAlumnoDatosFacultad(this.CADENA_CONEXION, this.CLAVE_UNICA, this.CLAVE_CARRERA,
+            CalculaAlumnoDatosFacultad alumnos_semestre_anterior =
+               new CalculaAlumnoDatosFacultad(this.CADENA_CONEXION, this.CLAVE_UNICA, this.CLAVE_CARRERA,
                 this.CLAVE_PLAN_ESTUDIOS.ToString(), this.CLAVE_AREA_ESPECIALIZACION.ToString(),
                 this.GENERACION.ToString(), this.CLAVE_ESTATUS, this.ID_DEPENDENCIA);
             if (!alumnos_semestre_anterior.calculaDatosFacultad())

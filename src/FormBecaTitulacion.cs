@@ -70,7 +70,7 @@ namespace Constancias_SIAE
         /// <summary>
         /// Null until constancia builds it; cargaDatos_Alumno relies on it for the general average.
         /// </summary>
-        CalcularAlumnosDatosFacultad.CalculaAlumnoDatosFacultad CAL_ALU_DAT_FAC = null;
+        CalculaAlumnoDatosFacultad CAL_ALU_DAT_FAC = null;
 
 
         public FormBecaTitulacion(string cadena_conexion,

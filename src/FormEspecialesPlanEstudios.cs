@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
 using Ionic.Zip;
 using System.IO;
-using PdfSharp.Pdf.IO;
 using System.Globalization;
 using System.DirectoryServices;
 using System.Security.Principal;
