@@ -5,6 +5,15 @@ set -uo pipefail
 cd "$(dirname "$0")/.."
 export LANG=es_MX.UTF-8 MONO_IOMAP=all
 dotnet build tests/Constancias_SIAE.Tests/Constancias_SIAE.Tests.csproj -nologo -v q || exit 1
+dotnet build stubs/SqlServer/SqlServer.csproj -c Release -nologo -v q || exit 1
+# The test data's years follow today's date: A0 starts the current school year (August).
+a0=$(date +%Y); [ "$(date +%-m)" -lt 8 ] && a0=$((a0 - 1))
+mkdir -p .run
+for f in tests/data/*.sql; do
+  sed -e "s/{A0}/$a0/g" -e "s/{A1}/$((a0 + 1))/g" -e "s/{AP}/$((a0 - 1))/g" "$f" > ".run/$(basename "$f")"
+done
+bash stubs/SqlServer/start.sh .run/*.sql || exit 1
+trap 'bash stubs/SqlServer/start.sh stop' EXIT
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 out=$(mktemp)
 xvfb-run -a mono "$runner" tests/Constancias_SIAE.Tests/bin/Debug/net48/Constancias_SIAE.Tests.dll -parallel none 2>&1 | tee "$out"

@@ -1,0 +1,42 @@
+-- Test data. {A0} is the first year of the current school year (it starts in August), {A1} the
+-- next one and {AP} the one before; tests/run.sh fills them in from today's date.
+INSERT INTO dbo.Facultad (id_dependencia, nombre, clave_facultad, lema_facultad) VALUES ('015', 'Facultad de Medicina', '24MSU0015X', 'Siempre autónoma');
+
+INSERT INTO dbo.Estatus VALUES (1, 'Inscrito');
+INSERT INTO dbo.Carreras VALUES ('MED', 'Médico Cirujano');
+INSERT INTO dbo.Carreras VALUES ('MCB', 'Maestría en Ciencias Biomédicas');
+
+INSERT INTO dbo.Alumnos VALUES (1001, 'Ana María', 'López', 'García', 'F', 'LOGA030115MSLPRNA1');
+INSERT INTO dbo.Alumnos VALUES (2001, 'Juan', 'Pérez', 'Ruiz', 'M', 'PERJ950101HSLRZN02');
+
+INSERT INTO dbo.AlumnosCarreras VALUES (1001, 'MED', 2013, {AP}, 0, 1, 'L', 1, 'R', '7');
+INSERT INTO dbo.AlumnosCarreras VALUES (2001, 'MCB', 2018, {A0}, 0, 1, 'M', 1, 'R', '1');
+
+INSERT INTO dbo.PlanesEstudios VALUES ('MED', 2013, 1, 400, 'S');
+INSERT INTO dbo.PlanesEstudios VALUES ('MCB', 2018, 2, 12, 'S');
+
+INSERT INTO dbo.AlumnosDatosFacultad (clave_unica, clave_carrera, clave_plan_estudios, generacion) VALUES (1001, 'MED', 2013, {AP});
+INSERT INTO dbo.AlumnosDatosFacultad (clave_unica, clave_carrera, clave_plan_estudios, generacion) VALUES (2001, 'MCB', 2018, {A0});
+
+INSERT INTO dbo.CiclosEscolares VALUES ('{AP}-{A0}', 'S1', 'Lema del semestre anterior', '{AP}-08-01', '{AP}-12-31', '{AP}-08-15', '{AP}-12-10', '{AP}-12-11', '{A0}-01-06');
+INSERT INTO dbo.CiclosEscolares VALUES ('{AP}-{A0}', 'S2', 'Lema de primavera', '{A0}-01-01', '{A0}-07-31', '{A0}-01-15', '{A0}-06-10', '{A0}-06-11', '{A0}-08-01');
+INSERT INTO dbo.CiclosEscolares VALUES ('{A0}-{A1}', 'S1', 'Lema del semestre actual', '{A0}-08-01', '{A0}-12-31', '{A0}-08-15', '{A0}-12-10', '{A0}-12-11', '{A1}-01-06');
+INSERT INTO dbo.CiclosEscolares VALUES ('{A0}-{A1}', 'S2', 'Lema del semestre próximo', '{A1}-01-01', '{A1}-07-31', '{A1}-01-15', '{A1}-06-10', '{A1}-06-11', '{A1}-08-01');
+
+INSERT INTO dbo.AlumnosInscripciones (clave_unica, cve_carrera, cve_plan_estudios, generacion, clave_ciclo_escolar, periodo, clave_materia, clave_grupo) VALUES (1001, 'MED', 2013, {AP}, '{AP}-{A0}', 'S1', 'ANA1', '01');
+INSERT INTO dbo.AlumnosInscripciones (clave_unica, cve_carrera, cve_plan_estudios, generacion, clave_ciclo_escolar, periodo, clave_materia, clave_grupo) VALUES (1001, 'MED', 2013, {AP}, '{AP}-{A0}', 'S2', 'FIS1', '01');
+INSERT INTO dbo.AlumnosInscripciones (clave_unica, cve_carrera, cve_plan_estudios, generacion, clave_ciclo_escolar, periodo, clave_materia, clave_grupo) VALUES (1001, 'MED', 2013, {AP}, '{A0}-{A1}', 'S1', 'BIO2', '01');
+
+INSERT INTO dbo.Kardex VALUES (1001, 'MED', 2013, {AP}, '{AP}-{A0}', 'S1', 'ANA1', 8, 10, 'A');
+INSERT INTO dbo.Kardex VALUES (1001, 'MED', 2013, {AP}, '{AP}-{A0}', 'S2', 'FIS1', 9, 10, 'A');
+INSERT INTO dbo.Kardex VALUES (2001, 'MCB', 2018, {A0}, '{A0}-{A1}', 'S1', 'SEM1', 10, 4, 'A');
+
+INSERT INTO dbo.Profesores VALUES (501, 'ROSA ELENA', 'MARTÍNEZ', 'SOTO', 'DRA.', 'F');
+INSERT INTO dbo.Profesores VALUES (502, 'CARLOS', 'HERRERA', 'LUNA', 'DR.', 'M');
+INSERT INTO dbo.AutoridadesCargos VALUES (9, 'DIRECTOR');
+INSERT INTO dbo.AutoridadesCargos VALUES (12, 'SECRETARIO DE POSGRADO');
+INSERT INTO dbo.AutoridadesXCargos VALUES (9, 501, '2020-01-01', '2099-12-31');
+INSERT INTO dbo.AutoridadesXCargos VALUES (12, 502, '2020-01-01', '2099-12-31');
+
+INSERT INTO dbo.FirmasXCostancia VALUES (6, 1, 0, 9);
+INSERT INTO dbo.FirmasXCostancia VALUES (6, 1, 1, 12);
