@@ -32,3 +32,4 @@ CREATE FUNCTION dbo.convert_decimal(v numeric) RETURNS numeric LANGUAGE sql IMMU
 CREATE FUNCTION dbo.convert_datetime(v timestamp, style integer DEFAULT 0) RETURNS timestamp(3) LANGUAGE sql IMMUTABLE AS 'SELECT v';
 CREATE FUNCTION dbo.convert_datetime(v text, style integer DEFAULT 0) RETURNS timestamp(3) LANGUAGE sql IMMUTABLE AS
 $$SELECT CASE style WHEN 103 THEN to_timestamp(v, 'DD/MM/YYYY')::timestamp WHEN 111 THEN to_timestamp(v, 'YYYY/MM/DD')::timestamp ELSE v::timestamp END$$;
+CREATE FUNCTION dbo.round(v double precision, digits integer) RETURNS double precision LANGUAGE sql IMMUTABLE AS 'SELECT round(v::numeric, digits)::double precision';

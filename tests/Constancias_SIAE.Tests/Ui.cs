@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Windows.Forms;
+
+namespace Constancias_SIAE.Tests
+{
+    /// <summary>Runs the program's forms as an operator would, under Xvfb.</summary>
+    static class Ui
+    {
+        /// <summary>Opens FormPrincipal, looks the student up and creates the chosen certificate's form.</summary>
+        public static Form Crea(long claveUnica, string constancia, params int[] parrafos)
+        {
+            var principal = new FormPrincipal(Db.Conexion);
+            principal.Show();
+            Control("textBoxCLAVE_UNICA", principal).Text = claveUnica.ToString();
+            ((Button)Control("buttonBuscar", principal)).PerformClick();
+            var lista = (ListBox)Control("listBoxCONSTANCIAS", principal);
+            lista.SelectedIndex = lista.Items.IndexOf(constancia);
+            foreach (int p in parrafos) ((CheckedListBox)Control("checkedListBoxPARRAFOS", principal)).SetItemChecked(p, true);
+            Form form = principal.creaConstancia();
+            principal.Close();
+            return form;
+        }
+
+        public static Control Control(string name, Control parent) => parent.Controls.Find(name, true).Single();
+
+        /// <summary>Types each value into its box of the dialog and clicks Aceptar.</summary>
+        public static Func<Form, bool> Responde(string dialog, params (string, string)[] values) => f =>
+        {
+            if (f.Name != dialog) return false;
+            foreach (var (box, value) in values) Control(box, f).Text = value;
+            ((Button)Control("buttonAceptar", f)).PerformClick();
+            return true;
+        };
+
+        /// <summary>
+        /// Shows the form, answers the dialogs it opens with <paramref name="answer"/>, and returns
+        /// the report it gives its viewer (null when it closes without one). Any other window, such
+        /// as a message box, is closed and its text kept in <paramref name="messages"/>.
+        /// </summary>
+        public static ReportDocument Run(Form form, Func<Form, bool> answer, List<string> messages = null)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f == form || !f.Visible || answer(f)) continue;
+                    messages?.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
+                    f.Close();
+                }
+            };
+            timer.Start();
+            var viewer = form.Controls.OfType<CrystalReportViewer>().Single();
+            form.Show();
+            var until = DateTime.Now.AddSeconds(60);
+            while (!form.IsDisposed && form.Visible && viewer.ReportSource == null && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+            timer.Stop();
+            var report = viewer.ReportSource as ReportDocument;
+            form.Dispose();
+            return report;
+        }
+
+        public static object P(this ReportDocument report, string name, string subreport = "") => report.Parameters[subreport][name];
+    }
+}
