@@ -140,6 +140,11 @@ namespace Constancias_SIAE
                 return false;
             }
 
+            if (!cargaDatosBase_Ciclos())
+            {
+                return false;
+            }
+
             //Calcula las autoridades y su informacion para la 
             //Constancia de la Beca de Servicio Social
             if (!cargaDatosBase_Autoridades())

@@ -138,7 +138,8 @@ namespace Constancias_SIAE
         /// <summary>
         /// Order matters here. The faculty data must load first because ID_DEPENDENCIA is passed to
         /// CalculaAlumnoDatosFacultad and read by semestreEnLetra. cargaDatos_Alumno reads
-        /// CAL_ALU_DAT_FAC, so it must run after that object is built and calculated. The receipt
+        /// CAL_ALU_DAT_FAC, so it must run after that object is built and calculated, and after
+        /// cargaDatosBase_Ciclos, which sets the CICLO_ESPECIAL_CURSANDO it appends. The receipt
         /// is requested only after all data has loaded, and any false return closes the form in
         /// timerTit_Tick.
         /// </summary>
@@ -150,8 +151,8 @@ namespace Constancias_SIAE
             CAL_ALU_DAT_FAC = new CalculaAlumnoDatosFacultad(CADENA_CONEXION, CLAVE_UNICA, CLAVE_CARRERA, CLAVE_PLAN_ESTUDIOS.ToString(), CLAVE_AREA_ESPECIALIZACION.ToString(), GENERACION.ToString(), CLAVE_ESTATUS, ID_DEPENDENCIA);
             if (!CAL_ALU_DAT_FAC.calculaDatosFacultad())return false;
             if (!calculaPorcentajeAvance()) return false;
-            if (!cargaDatos_Alumno()) return false;
             if (!cargaDatosBase_Ciclos()) return false;
+            if (!cargaDatos_Alumno()) return false;
             if (!cargaDatosBase_Autoridades()) return false;
             if (!tomaNoRecibo()) return false;
             reporte();

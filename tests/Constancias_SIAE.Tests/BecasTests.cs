@@ -23,5 +23,57 @@ namespace Constancias_SIAE.Tests
             Assert.Equal("DRA. ROSA ELENA MARTÍNEZ SOTO", report.P("@NOMBRE_AUTORIDAD1"));
             Assert.Equal("La Srita.", report.P("@GENERO_EL_SENOR"));
         }
+    
+        [Fact]
+        public void BecaMovilidad_FromTheStart()
+        {
+            var messages = new List<string>();
+            var report = Ui.Run(Ui.Crea(1001, "Beca de movilidad"), Recibo, messages);
+
+            Assert.True(report != null, string.Join("\n", messages));
+            Assert.EndsWith("Constancia_BecaMovilidad.rpt", report.FileName);
+            Assert.Equal("Universidad de Salamanca", report.P("@UNIVERSIDAD_DESTINO"));
+            Assert.Equal("Internacional", report.P("@TIPO_MOVILIDAD"));
+            Assert.Equal("20 de Enero del " + Anio.A1, report.P("@FECHA_INICIO_MOVILIDAD"));
+            Assert.Equal("la alumna", report.P("@GENERO_EL_ALUMNO"));
+            Assert.Equal("AGOSTO - DICIEMBRE " + Anio.A0, report.P("@PERIODO_ACT"));
+            Assert.Equal("5%", report.P("@PORCENTAJE_AVANCE"));
+            Assert.Equal(1001L, report.P("@CLAVE_UNICA"));
+            Assert.True(report.ReportDefinition.Sections["DetailSection1"].SectionFormat.EnableSuppress);
+        }
+
+        [Fact]
+        public void BecaServicioSocial_FromTheStart()
+        {
+            var messages = new List<string>();
+            var report = Ui.Run(Ui.Crea(1001, "Beca de servicio social"), Recibo, messages);
+
+            Assert.True(report != null, string.Join("\n", messages));
+            Assert.EndsWith("Constancia_BecaServicioSocial.rpt", report.FileName);
+            Assert.Equal("Lema del semestre actual", report.P("@LEMA_SEMESTRE"));
+            Assert.Equal("R-123", report.P("@NO_RECIBO"));
+        }
+
+        [Fact]
+        public void BecaTitulacion_FromTheStart()
+        {
+            var messages = new List<string>();
+            var report = Ui.Run(Ui.Crea(1001, "Beca de titulación"), Recibo, messages);
+
+            Assert.True(report != null, string.Join("\n", messages));
+            Assert.EndsWith("Constancia_BecaTitulacion.rpt", report.FileName);
+            Assert.Equal("Médico Cirujano", report.P("@CARRERA"));
+            Assert.Equal("8.5 (ocho.5)", report.P("@PROMEDIO_GENERAL"));
+            Assert.Equal(Anio.A0 + "-" + Anio.A1, report.P("@CLAVE_CICLO_ESCOLAR_ACT"));
+            Assert.Equal("alumna", report.P("@GENERO_ALUMNO"));
+        }
+
+        [Fact]
+        public void ABlankReceiptClosesTheFormWithNoReport()
+        {
+            var messages = new List<string>();
+            Assert.Null(Ui.Run(Ui.Crea(1001, "Carta de buena conducta"), Ui.Responde("FormNoRecibo", ("textBoxNUMERO_RECIBO", "  ")), messages));
+            Assert.Empty(messages);
+        }
     }
 }

@@ -40,3 +40,18 @@ INSERT INTO dbo.AutoridadesXCargos VALUES (12, 502, '2020-01-01', '2099-12-31');
 
 INSERT INTO dbo.FirmasXCostancia VALUES (6, 1, 0, 9);
 INSERT INTO dbo.FirmasXCostancia VALUES (6, 1, 1, 12);
+
+INSERT INTO dbo.Paises VALUES (1, 'México');
+INSERT INTO dbo.Paises VALUES (34, 'España');
+INSERT INTO dbo.OrigenIES VALUES (10, 'Universidad de Salamanca', 34);
+INSERT INTO dbo.OrigenDES VALUES (10, 1, 'Facultad de Medicina de Salamanca');
+INSERT INTO dbo.Alumnos_Movilidad_Intercambio VALUES (1001, 10, 1, '{A1}-01-20', '{A1}-06-30', 'IMSS', '12345678901');
+
+INSERT INTO dbo.[Ssocial.Dependencia] VALUES (1, 1, 'Hospital Central', 'Dr. Pedro Gómez', 'Director');
+INSERT INTO dbo.[Ssocial.CoordAreaDepto] VALUES (1, 1, 1, 'Departamento de Urgencias');
+INSERT INTO dbo.[Ssocial.Plaza] VALUES (1, 1, 1, 1, 'Urgencias', 'Dr. Luis Mora', 'Atención de urgencias');
+INSERT INTO dbo.Alumnos_SS VALUES (1001, '{A0}-{A1}', 'S1', 'S', 1, 1, 1, 1);
+
+INSERT INTO dbo.FirmasXCostancia VALUES (7, 1, 0, 9);
+INSERT INTO dbo.FirmasXCostancia VALUES (8, 1, 0, 9);
+INSERT INTO dbo.FirmasXCostancia VALUES (9, 1, 0, 9);
