@@ -6,7 +6,8 @@ CREATE TABLE dbo.Facultad (
     id_dependencia NVARCHAR(10) NOT NULL,
     nombre NVARCHAR(200) NOT NULL,
     clave_facultad NVARCHAR(20) NULL,
-    lema_facultad NVARCHAR(200) NULL
+    lema_facultad NVARCHAR(200) NULL,
+    siglas_facultad NVARCHAR(10) NULL
 );
 
 CREATE TABLE dbo.Alumnos (
@@ -20,7 +21,9 @@ CREATE TABLE dbo.Alumnos (
 
 CREATE TABLE dbo.Carreras (
     clave_carrera NVARCHAR(10) NOT NULL PRIMARY KEY,
-    nombre_carrera NVARCHAR(200) NOT NULL
+    nombre_carrera NVARCHAR(200) NOT NULL,
+    titulo_femenino NVARCHAR(200) NULL,
+    titulo_masculino NVARCHAR(200) NULL
 );
 
 CREATE TABLE dbo.Estatus (
@@ -46,7 +49,8 @@ CREATE TABLE dbo.PlanesEstudios (
     clave_plan_estudios NUMERIC(5, 0) NOT NULL,
     id_modalidad_planestudios INT NOT NULL,
     TotalCreditos INT NOT NULL,
-    periodo_lectivo NCHAR(1) NOT NULL DEFAULT 'S'
+    periodo_lectivo NCHAR(1) NOT NULL DEFAULT 'S',
+    orden_niveles NVARCHAR(10) NULL
 );
 
 CREATE TABLE dbo.AlumnosDatosFacultad (
@@ -229,4 +233,23 @@ CREATE TABLE dbo.[Ssocial.Plaza] (
     Area_Donde_Realiza_Servicio NVARCHAR(200) NULL,
     AsesorPlaza NVARCHAR(200) NULL,
     DescripcionProyecto NVARCHAR(MAX) NULL
+);
+
+CREATE TABLE dbo.ConstanciasFolios (
+    folio BIGINT NOT NULL,
+    clave_unica BIGINT NOT NULL,
+    fecha DATETIME NOT NULL,
+    tipo NVARCHAR(10) NOT NULL
+);
+
+CREATE TABLE dbo.CedulasProfesionales (
+    clave_unica BIGINT NOT NULL,
+    numero_cedula_profesional NVARCHAR(20) NOT NULL
+);
+
+CREATE TABLE dbo.ExamenesGrado (
+    clave_unica BIGINT NOT NULL,
+    clave_carrera NVARCHAR(10) NOT NULL,
+    clave_plan_estudios NUMERIC(5, 0) NOT NULL,
+    fecha_examen DATETIME NOT NULL
 );

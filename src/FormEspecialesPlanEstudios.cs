@@ -67,7 +67,7 @@ namespace Constancias_SIAE
             timerEspBasica.Stop();
             if (!constancia())
                 this.Close();
-            reporte();
+            else reporte();
         }
 
         private void reporte()

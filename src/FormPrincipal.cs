@@ -33,6 +33,8 @@ namespace Constancias_SIAE
             agrega("Beca de movilidad", c => new FormBecaMovilidad(CADENA_CONEXION, claveUnica, clave(c), plan(c), area(c), generacion(c), activa(c), sexo, nombreCompleto, curp, c["clave_estado_actual"].ToString(), estatus(c)));
             agrega("Beca de servicio social", c => new FormBecaServicioSocial(CADENA_CONEXION, claveUnica, clave(c), plan(c), area(c), generacion(c), activa(c), sexo, nombreCompleto, curp, estatus(c)));
             agrega("Beca de titulación", c => new FormBecaTitulacion(CADENA_CONEXION, claveUnica, clave(c), plan(c), area(c), generacion(c), activa(c), sexo, nombreCompleto, curp, c["nombre_carrera"].ToString(), c["condicion"].ToString(), estatus(c)));
+            foreach (string tipo in new[] { "PRIMERA VEZ", "NORMAL", "NORMAL2" })
+                agrega("Manutención (" + tipo + ")", c => new FormMANUTENCION(CADENA_CONEXION, claveUnica, clave(c), plan(c), (short)area(c), tipo, generacion(c), activa(c), estatus(c)));
             agrega("Medicina: constancia de internado", c => new FormMEDInternadoSS(CADENA_CONEXION, "internado", claveUnica, clave(c), plan(c), area(c), generacion(c), activa(c), sexo, nombre, apellidos, c["nombre_carrera"].ToString(), estatus(c)));
             agrega("Medicina: constancia de servicio social", c => new FormMEDInternadoSS(CADENA_CONEXION, "servicio social", claveUnica, clave(c), plan(c), area(c), generacion(c), activa(c), sexo, nombre, apellidos, c["nombre_carrera"].ToString(), estatus(c)));
             agrega("Especial básica", c => new FormEspecialesBasica(CADENA_CONEXION, claveUnica, clave(c), plan(c), area(c), generacion(c), activa(c), estatus(c), sexo, nombreCompleto,
@@ -47,6 +49,8 @@ namespace Constancias_SIAE
             agrega("Especial descanso vacacional", c => new FormEspecialesDescVac(CADENA_CONEXION, claveUnica, clave(c), plan(c), generacion(c), activa(c), sexo, nombreCompleto, c["condicion"].ToString(), c["nombre_carrera"].ToString(), idDependencia, nombreFacultad));
             agrega("Especial tesis", c => new FormEspecialesTesis(CADENA_CONEXION, sexo, claveUnica, nombre, apellidos, c["nombre_carrera"].ToString(), generacion(c), activa(c), clave(c), (int)plan(c), idDependencia, nombreFacultad));
             agrega("Especial título en trámite", c => new FormEspecialesTituloTramite(CADENA_CONEXION, sexo, nombreCompleto, c["nombre_carrera"].ToString(), idDependencia, nombreFacultad, claveUnica.ToString(), clave(c), plan(c).ToString(), generacion(c).ToString(), activa(c)));
+            agrega("Especial plan de estudios", c => new FormEspecialesPlanEstudios(CADENA_CONEXION, nombreFacultad, sexo, claveUnica, clave(c), plan(c), generacion(c), activa(c), idDependencia, nombreCompleto, c["nombre_carrera"].ToString()));
+            agrega("Certificado de estudios de posgrado", c => new FormCertificadoEstudiosPosgrado(CADENA_CONEXION, claveUnica, generacion(c), activa(c), clave(c), plan(c), area(c)));
             agrega("Formato único académico", c => new FormFormatoUnicoAcademico(CADENA_CONEXION, claveUnica, clave(c), plan(c), area(c), generacion(c), activa(c), sexo, nombreCompleto, c["nombre_carrera"].ToString(), c["condicion"].ToString(), estatus(c)));
         }
 
