@@ -330,7 +330,7 @@ namespace Constancias_SIAE
 
             cryRpt.SetParameterValue("@CICLO_CURSANDO", CICLO_CURSANDO);
             cryRpt.SetParameterValue("@DESCRIPCION_CICLO_ESCOLAR_ACTUAL", DESCRIPCION_CICLO_ESCOLAR_ACTUAL);
-            cryRpt.SetParameterValue("@DESCRIPCION_CICLO_ESCOLAR_ANTERIOR", CICLO_ANTERIOR_LETRA);
+            cryRpt.SetParameterValue("@DESCRIPCION_CICLO_ESCOLAR_ANTERIOR", DESCRIPCION_CICLO_ESCOLAR_ANTERIOR);
             cryRpt.SetParameterValue("@SEMESTRES", SEMESTRES);
             cryRpt.SetParameterValue("@CICLO_ANTERIOR_LETRA_O_GENERAL", CICLO_ANTERIOR_LETRA_O_GENERAL);
             cryRpt.SetParameterValue("@PROMEDIO_ANTERIOR_O_GENERAL", PROMEDIO_ANTERIOR_O_GENERAL);
@@ -679,7 +679,7 @@ namespace Constancias_SIAE
 
         private void obtenDescripcionCicloEscolar(Int32 semestre_actual, string orden_niveles, string caso)
         {
-            SEMESTRES = "Semestres";
+            if (caso == "actual") SEMESTRES = "Semestres";
             string semestre = "";
             Int32 orden_niveles_2da_modalidad = 10;
             try
@@ -718,7 +718,7 @@ namespace Constancias_SIAE
             else if (semestre_actual == 11)
                 semestre = "ONCEAVO y DOCEAVO";
             else if (semestre_actual == 12)
-                semestre = "DECEAVO y TRECEAVO";
+                semestre = "DOCEAVO y TRECEAVO";
             else if (semestre_actual == 13)
                 semestre = "TRECEAVO y CATORCEAVO";
             else if (semestre_actual == 14)

@@ -85,30 +85,34 @@ namespace Constancias_SIAE.escolarDataSetTableAdapters
         }
     }
 
-    /// <summary>The regular periods, from the school year before the given one, in which the student enrolled.</summary>
+    public abstract class AnosEscolaresBase : TableAdapterBase
+    {
+        /// <summary>The anio-1 and anio school years' regular periods, from CiclosEscolares c (and AlumnosInscripciones i).</summary>
+        protected DataTable Consulta(string clave_unica, string desde, long clave_unica_valor, string anio)
+        {
+            int año = Convert.ToInt32(anio);
+            return Consulta(
+                "SELECT DISTINCT c.clave_ciclo_escolar, c.periodo, CONVERT(VARCHAR, c.inicio_cursos, 103) AS inicio_cursos, CONVERT(VARCHAR, c.fin_cursos, 103) AS fin_cursos, " +
+                " c.lema_semestre, " + clave_unica + " AS clave_unica, CASE c.periodo WHEN 'S2' THEN 2 ELSE 1 END AS orden " +
+                "FROM " + desde + " WHERE c.periodo IN ('S1', 'S2', 'AN') AND c.clave_ciclo_escolar IN (@p1, @p2) ORDER BY c.clave_ciclo_escolar, orden",
+                clave_unica_valor, (año - 1) + "-" + año, año + "-" + (año + 1));
+        }
+    }
+
+    /// <summary>The regular periods of the given school year and the one before in which the student enrolled.</summary>
     public class PRONABE_anosEscolaresTableAdapter : AnosEscolaresBase
     {
-        public DataTable GetData(long clave_unica, string anio) { return Consulta(clave_unica, anio, true); }
+        public DataTable GetData(long clave_unica, string anio)
+        {
+            return Consulta("i.clave_unica", "dbo.CiclosEscolares c INNER JOIN dbo.AlumnosInscripciones i ON i.clave_ciclo_escolar = c.clave_ciclo_escolar " +
+                "AND i.periodo = c.periodo AND i.clave_unica = @p0", clave_unica, anio);
+        }
     }
 
     /// <summary>Every regular period of the given school year and the one before, enrolled in or not.</summary>
     public class PRONABE_anosEscolares2TableAdapter : AnosEscolaresBase
     {
-        public DataTable GetData(string clave_unica, string anio) { return Consulta(Convert.ToInt64(clave_unica), anio, false); }
-    }
-
-    public abstract class AnosEscolaresBase : TableAdapterBase
-    {
-        protected DataTable Consulta(long clave_unica, string anio, bool inscritos)
-        {
-            return Consulta(
-                    "SELECT c.clave_ciclo_escolar, c.periodo, CONVERT(VARCHAR, c.inicio_cursos, 103) AS inicio_cursos, CONVERT(VARCHAR, c.fin_cursos, 103) AS fin_cursos, " +
-                    " c.lema_semestre, @p0 AS clave_unica, CASE c.periodo WHEN 'S2' THEN 2 ELSE 1 END AS orden " +
-                    "FROM dbo.CiclosEscolares c WHERE c.periodo IN ('S1', 'S2', 'AN') AND c.clave_ciclo_escolar IN (@p1 + '-' + @p2, @p2 + '-' + @p3) " +
-                    (inscritos ? " AND EXISTS (SELECT 1 FROM dbo.AlumnosInscripciones i WHERE i.clave_unica = @p0 AND i.clave_ciclo_escolar = c.clave_ciclo_escolar AND i.periodo = c.periodo) " : "") +
-                    "ORDER BY c.clave_ciclo_escolar, orden",
-                    clave_unica, (Convert.ToInt32(anio) - 1).ToString(), anio, (Convert.ToInt32(anio) + 1).ToString());
-        }
+        public DataTable GetData(string clave_unica, string anio) { return Consulta("CONVERT(BIGINT, @p0)", "dbo.CiclosEscolares c", Convert.ToInt64(clave_unica), anio); }
     }
 
     /// <summary>One row for each of the given cycle-periods in which the student enrolled in the career.</summary>
@@ -144,7 +148,7 @@ namespace Constancias_SIAE.escolarDataSetTableAdapters
     {
         public DataTable GetData(string clave_ciclo_escolar, string periodo)
         {
-            return Consulta("SELECT inicio_cursos, fin_cursos FROM dbo.CiclosEscolares WHERE clave_ciclo_escolar = @p0 AND periodo = @p1", clave_ciclo_escolar, periodo);
+            return Consulta("SELECT CONVERT(VARCHAR, inicio_cursos, 103) AS inicio_cursos, CONVERT(VARCHAR, fin_cursos, 103) AS fin_cursos FROM dbo.CiclosEscolares WHERE clave_ciclo_escolar = @p0 AND periodo = @p1", clave_ciclo_escolar, periodo);
         }
     }
 

@@ -40,9 +40,10 @@ namespace Constancias_SIAE.Tests
         /// <summary>
         /// Shows the form, answers the dialogs it opens with <paramref name="answer"/>, and returns
         /// the report it gives its viewer (null when it closes without one). Any other window, such
-        /// as a message box, is closed and its text kept in <paramref name="messages"/>.
+        /// as a message box, is closed and its text kept in <paramref name="messages"/>. When the
+        /// report is there, <paramref name="after"/> works on the form before it closes.
         /// </summary>
-        public static ReportDocument Run(Form form, Func<Form, bool> answer, List<string> messages = null)
+        public static ReportDocument Run(Form form, Func<Form, bool> answer, List<string> messages = null, Action<Form> after = null)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -57,16 +58,23 @@ namespace Constancias_SIAE.Tests
             timer.Start();
             var viewer = form.Controls.OfType<CrystalReportViewer>().Single();
             form.Show();
+            Pump(() => form.IsDisposed || !form.Visible || viewer.ReportSource != null);
+            var report = viewer.ReportSource as ReportDocument;
+            if (report != null && after != null) after(form);
+            timer.Stop();
+            form.Dispose();
+            return report;
+        }
+
+        /// <summary>Lets the program work until <paramref name="done"/>, for a minute at most.</summary>
+        public static void Pump(Func<bool> done)
+        {
             var until = DateTime.Now.AddSeconds(60);
-            while (!form.IsDisposed && form.Visible && viewer.ReportSource == null && DateTime.Now < until)
+            while (!done() && DateTime.Now < until)
             {
                 Application.DoEvents();
                 Thread.Sleep(5);
             }
-            timer.Stop();
-            var report = viewer.ReportSource as ReportDocument;
-            form.Dispose();
-            return report;
         }
 
         public static object P(this ReportDocument report, string name, string subreport = "") => report.Parameters[subreport][name];

@@ -55,3 +55,17 @@ INSERT INTO dbo.Alumnos_SS VALUES (1001, '{A0}-{A1}', 'S1', 'S', 1, 1, 1, 1);
 INSERT INTO dbo.FirmasXCostancia VALUES (7, 1, 0, 9);
 INSERT INTO dbo.FirmasXCostancia VALUES (8, 1, 0, 9);
 INSERT INTO dbo.FirmasXCostancia VALUES (9, 1, 0, 9);
+
+INSERT INTO dbo.AlumnosInscripciones (clave_unica, cve_carrera, cve_plan_estudios, generacion, clave_ciclo_escolar, periodo, clave_materia, clave_grupo) VALUES (1001, 'MED', 2013, {AP}, '{A0}-{A1}', 'S2', 'BIO3', '01');
+INSERT INTO dbo.Kardex VALUES (1001, 'MED', 2013, {AP}, '{A0}-{A1}', 'S1', 'BIO2', 7, 10, 'R');
+INSERT INTO dbo.FirmasXCostancia VALUES (5, 1, 0, 9);
+UPDATE dbo.Facultad SET siglas_facultad = 'FM';
+UPDATE dbo.PlanesEstudios SET orden_niveles = '1-3';
+INSERT INTO dbo.Materias (clave_materia, nombre, nivel) VALUES ('ANA1', 'Anatomía', 1);
+INSERT INTO dbo.Materias (clave_materia, nombre, nivel) VALUES ('FIS1', 'Fisiología', 2);
+INSERT INTO dbo.Materias (clave_materia, nombre, nivel) VALUES ('BIO2', 'Bioquímica', 3);
+INSERT INTO dbo.Materias (clave_materia, nombre, nivel) VALUES ('BIO3', 'Biología molecular', 4);
+INSERT INTO dbo.MateriasxPlanEstudio VALUES ('MED', 2013, 'ANA1', '1', 1);
+INSERT INTO dbo.MateriasxPlanEstudio VALUES ('MED', 2013, 'FIS1', '1', 2);
+INSERT INTO dbo.MateriasxPlanEstudio VALUES ('MED', 2013, 'BIO2', '1', 3);
+INSERT INTO dbo.MateriasxPlanEstudio VALUES ('MED', 2013, 'BIO3', '1', 4);
