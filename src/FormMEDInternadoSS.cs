@@ -318,11 +318,11 @@ namespace Constancias_SIAE
 
             if (N >= 100)
             {
-                return C[centena] + " " + D[decena] + " " + U[unidad];
+                return (C[centena] + " " + D[decena] + " " + U[unidad]).Trim();
             }
             else if (N >= 10)
             {
-                return D[decena] + " " + U[unidad];
+                return (D[decena] + " " + U[unidad]).Trim();
             }
             else
             {

@@ -10,7 +10,9 @@ dotnet build stubs/SqlServer/SqlServer.csproj -c Release -nologo -v q || exit 1
 a0=$(date +%Y); [ "$(date +%-m)" -lt 8 ] && a0=$((a0 - 1))
 mkdir -p .run
 for f in tests/data/*.sql; do
-  sed -e "s/{A0}/$a0/g" -e "s/{A1}/$((a0 + 1))/g" -e "s/{AP}/$((a0 - 1))/g" "$f" > ".run/$(basename "$f")"
+  years=(-e "s/{A0}/$a0/g" -e "s/{A1}/$((a0 + 1))/g" -e "s/{AP}/$((a0 - 1))/g")
+  for n in 2 3 4 5 6; do years+=(-e "s/{A-$n}/$((a0 - n))/g"); done
+  sed "${years[@]}" "$f" > ".run/$(basename "$f")"
 done
 bash stubs/SqlServer/start.sh .run/*.sql || exit 1
 trap 'bash stubs/SqlServer/start.sh stop' EXIT

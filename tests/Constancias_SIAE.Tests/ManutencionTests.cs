@@ -53,5 +53,25 @@ namespace Constancias_SIAE.Tests
                 }
             }
         }
+    
+        [Fact]
+        public void ManutencionPrimeraVez_FromTheStart_AndPrintingNotConfirmedRecordsNoFolio()
+        {
+            var messages = new List<string>();
+            var report = Ui.Run(Ui.Crea(1001, "Manutención (PRIMERA VEZ)"), Ui.Cancela("FormActualizarConstanciaFolio"), messages,
+                form => ((Button)Ui.Control("buttonImprimir", form)).PerformClick());
+
+            Assert.True(report != null, string.Join("\n", messages));
+            Assert.EndsWith("Manutencion.rpt", report.FileName);
+            Assert.False(report.ReportDefinition.Sections["PageHeaderSection1"].SectionFormat.EnableSuppress);
+            Assert.True(report.ReportDefinition.Sections["PageHeaderSection4"].SectionFormat.EnableSuppress);
+            Assert.False(report.Parameters.ContainsKey("ListaInscritas.rpt"));
+            using (var conexion = new SqlConnection(Db.Conexion))
+            using (var folios = new SqlCommand("SELECT COUNT(*) FROM dbo.ConstanciasFolios WHERE tipo = 'MAN_PV'", conexion))
+            {
+                conexion.Open();
+                Assert.Equal(0, System.Convert.ToInt32(folios.ExecuteScalar()));
+            }
+        }
     }
 }

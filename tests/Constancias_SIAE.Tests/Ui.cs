@@ -37,6 +37,14 @@ namespace Constancias_SIAE.Tests
             return true;
         };
 
+        /// <summary>Clicks Cancelar on the dialog.</summary>
+        public static Func<Form, bool> Cancela(string dialog) => f =>
+        {
+            if (f.Name != dialog) return false;
+            ((Button)Control("buttonCancelar", f)).PerformClick();
+            return true;
+        };
+
         /// <summary>
         /// Shows the form, answers the dialogs it opens with <paramref name="answer"/>, and returns
         /// the report it gives its viewer (null when it closes without one). Any other window, such

@@ -69,3 +69,25 @@ INSERT INTO dbo.MateriasxPlanEstudio VALUES ('MED', 2013, 'ANA1', '1', 1);
 INSERT INTO dbo.MateriasxPlanEstudio VALUES ('MED', 2013, 'FIS1', '1', 2);
 INSERT INTO dbo.MateriasxPlanEstudio VALUES ('MED', 2013, 'BIO2', '1', 3);
 INSERT INTO dbo.MateriasxPlanEstudio VALUES ('MED', 2013, 'BIO3', '1', 4);
+
+-- 1002: a medicine student at the internship, enrolled in eleven semesters.
+INSERT INTO dbo.Alumnos VALUES (1002, 'Luis Alberto', 'Torres', 'Vega', 'M', 'TOVL000101HSLRGSA1');
+INSERT INTO dbo.AlumnosCarreras VALUES (1002, 'MED', 2013, {A-5}, 0, 1, 'L', 1, 'R', '1');
+INSERT INTO dbo.AlumnosDatosFacultad (clave_unica, clave_carrera, clave_plan_estudios, generacion, orden_internado, total_internado, orden_ssocial, total_ssocial) VALUES (1002, 'MED', 2013, {A-5}, 10, 120, 23, 118);
+INSERT INTO dbo.AlumnosInscripciones (clave_unica, cve_carrera, cve_plan_estudios, generacion, clave_ciclo_escolar, periodo) VALUES (1002, 'MED', 2013, {A-5}, '{A-5}-{A-4}', 'S1');
+INSERT INTO dbo.AlumnosInscripciones (clave_unica, cve_carrera, cve_plan_estudios, generacion, clave_ciclo_escolar, periodo) VALUES (1002, 'MED', 2013, {A-5}, '{A-5}-{A-4}', 'S2');
+INSERT INTO dbo.AlumnosInscripciones (clave_unica, cve_carrera, cve_plan_estudios, generacion, clave_ciclo_escolar, periodo) VALUES (1002, 'MED', 2013, {A-5}, '{A-4}-{A-3}', 'S1');
+INSERT INTO dbo.AlumnosInscripciones (clave_unica, cve_carrera, cve_plan_estudios, generacion, clave_ciclo_escolar, periodo) VALUES (1002, 'MED', 2013, {A-5}, '{A-4}-{A-3}', 'S2');
+INSERT INTO dbo.AlumnosInscripciones (clave_unica, cve_carrera, cve_plan_estudios, generacion, clave_ciclo_escolar, periodo) VALUES (1002, 'MED', 2013, {A-5}, '{A-3}-{A-2}', 'S1');
+INSERT INTO dbo.AlumnosInscripciones (clave_unica, cve_carrera, cve_plan_estudios, generacion, clave_ciclo_escolar, periodo) VALUES (1002, 'MED', 2013, {A-5}, '{A-3}-{A-2}', 'S2');
+INSERT INTO dbo.AlumnosInscripciones (clave_unica, cve_carrera, cve_plan_estudios, generacion, clave_ciclo_escolar, periodo) VALUES (1002, 'MED', 2013, {A-5}, '{A-2}-{AP}', 'S1');
+INSERT INTO dbo.AlumnosInscripciones (clave_unica, cve_carrera, cve_plan_estudios, generacion, clave_ciclo_escolar, periodo) VALUES (1002, 'MED', 2013, {A-5}, '{A-2}-{AP}', 'S2');
+INSERT INTO dbo.AlumnosInscripciones (clave_unica, cve_carrera, cve_plan_estudios, generacion, clave_ciclo_escolar, periodo) VALUES (1002, 'MED', 2013, {A-5}, '{AP}-{A0}', 'S1');
+INSERT INTO dbo.AlumnosInscripciones (clave_unica, cve_carrera, cve_plan_estudios, generacion, clave_ciclo_escolar, periodo) VALUES (1002, 'MED', 2013, {A-5}, '{AP}-{A0}', 'S2');
+INSERT INTO dbo.AlumnosInscripciones (clave_unica, cve_carrera, cve_plan_estudios, generacion, clave_ciclo_escolar, periodo) VALUES (1002, 'MED', 2013, {A-5}, '{A0}-{A1}', 'S1');
+INSERT INTO dbo.Kardex VALUES (1002, 'MED', 2013, {A-5}, '{A-5}-{A-4}', 'S1', 'ANA1', 9, 10, 'A');
+INSERT INTO dbo.Kardex VALUES (1002, 'MED', 2013, {A-5}, '{A-5}-{A-4}', 'S2', 'FIS1', 10, 10, 'A');
+INSERT INTO dbo.[Ssocial.Dependencia] VALUES (2, 7, 'HOSPITAL GENERAL DE ZONA 1', 'DR. MARIO SALAS PEÑA', 'Director del Hospital');
+INSERT INTO dbo.[Ssocial.CoordAreaDepto] VALUES (2, 7, 3, 'Internado de pregrado');
+INSERT INTO dbo.[Ssocial.Plaza] VALUES (2, 7, 3, 9, 'Medicina interna', 'Dr. Raúl Ortiz', 'Rotación por cuatro servicios');
+INSERT INTO dbo.Alumnos_SS VALUES (1002, '{A0}-{A1}', 'S1', 'I', 2, 7, 3, 9);
