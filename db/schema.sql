@@ -79,6 +79,8 @@ CREATE TABLE dbo.CiclosEscolares (
     fin_semestre DATETIME NULL,
     inicio_cursos DATETIME NULL,
     fin_cursos DATETIME NULL,
+    inicio_periodo_vacacional DATETIME NULL,
+    fin_periodo_vacacional DATETIME NULL,
     inicio_periodo_vacacional_fin_cursos DATETIME NULL,
     fin_periodo_vacacional_fin_cursos DATETIME NULL
 );
@@ -135,8 +137,8 @@ CREATE TABLE dbo.ProfesoresMateriasHorario (
     clave_materia_estatus INT NULL,
     clave_salon NVARCHAR(20) NULL,
     dias NVARCHAR(20) NULL,
-    hora_inicio NVARCHAR(5) NULL,
-    hora_final NVARCHAR(5) NULL
+    hora_inicio NUMERIC(4, 2) NULL,
+    hora_final NUMERIC(4, 2) NULL
 );
 
 CREATE TABLE dbo.Profesores (

@@ -326,7 +326,7 @@ namespace Constancias_SIAE
                 // text.
                 if (consulta.Rows[0]["sexo"].ToString() == "F")
                 {
-                    this.R_CARGO_AUTORIDAD = consulta.Rows[0]["nombre_autoridad_cargo"].ToString().Replace("SECRETARIO", "SECRETARIA").Replace("JEFE", "JEFA").Replace("DIRECTOR", "DIRECTORA").Replace("COORDINADOR", "COORDINADORA").Replace("ADMINISTRADOR", "ADMINISTRADORA").Replace("RECTOR", "RECTORA");
+                    this.R_CARGO_AUTORIDAD = consulta.Rows[0]["nombre_autoridad_cargo"].ToString().Replace("SECRETARIO", "SECRETARIA").Replace("JEFE", "JEFA").Replace("COORDINADOR", "COORDINADORA").Replace("ADMINISTRADOR", "ADMINISTRADORA").Replace("RECTOR", "RECTORA");
                 }
                 else
                 {

@@ -160,10 +160,7 @@ namespace Constancias_SIAE
             timerEspBasica.Stop();
 
             CAL_ALU_DAT_FAC = new CalculaAlumnoDatosFacultad(PARAMETROS.CADENA_CONEXION, (long)PARAMETROS.CLAVE_UNICA, PARAMETROS.CLAVE_CARRERA, PARAMETROS.CLAVE_PLAN_ESTUDIOS.ToString(), PARAMETROS.CLAVE_AREA_ESPECIALIZACION.ToString(), PARAMETROS.GENERACION.ToString(), PARAMETROS.CLAVE_ESTATUS, PARAMETROS.ID_DEPENDENCIA);
-            if (!CAL_ALU_DAT_FAC.calculaDatosFacultad())
-                Close();
-
-            if (!constancia())
+            if (!CAL_ALU_DAT_FAC.calculaDatosFacultad() || !constancia())
                 Close();
         }
 
@@ -842,7 +839,7 @@ namespace Constancias_SIAE
                 {
                     R_EL_AUTORIDAD = "La";
                     // A woman holder gets "La" and feminine forms of the post words listed.
-                    R_CARGO_AUTORIDAD = res.Rows[0]["nombre_autoridad_cargo"].ToString().Replace("SECRETARIO", "SECRETARIA").Replace("JEFE", "JEFA").Replace("DIRECTOR", "DIRECTORA").Replace("COORDINADOR", "COORDINADORA").Replace("ADMINISTRADOR", "ADMINISTRADORA").Replace("RECTOR", "RECTORA");
+                    R_CARGO_AUTORIDAD = res.Rows[0]["nombre_autoridad_cargo"].ToString().Replace("SECRETARIO", "SECRETARIA").Replace("JEFE", "JEFA").Replace("COORDINADOR", "COORDINADORA").Replace("ADMINISTRADOR", "ADMINISTRADORA").Replace("RECTOR", "RECTORA");
                 }
                 else
                 {

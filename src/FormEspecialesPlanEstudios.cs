@@ -412,7 +412,7 @@ namespace Constancias_SIAE
                 if (autoridad.Rows[0]["sexo"].ToString() == "F")
                 {
                     R_EL_AUTORIDAD = "LA";
-                    R_CARGO_AUTORIDAD = autoridad.Rows[0]["nombre_autoridad_cargo"].ToString().Replace("SECRETARIO", "SECRETARIA").Replace("JEFE", "JEFA").Replace("DIRECTOR", "DIRECTORA").Replace("COORDINADOR", "COORDINADORA").Replace("ADMINISTRADOR", "ADMINISTRADORA").Replace("RECTOR", "RECTORA");
+                    R_CARGO_AUTORIDAD = autoridad.Rows[0]["nombre_autoridad_cargo"].ToString().Replace("SECRETARIO", "SECRETARIA").Replace("JEFE", "JEFA").Replace("COORDINADOR", "COORDINADORA").Replace("ADMINISTRADOR", "ADMINISTRADORA").Replace("RECTOR", "RECTORA");
                 }
                 else
                 {

@@ -245,7 +245,7 @@ namespace Constancias_SIAE
                     // The cargo title is switched to its feminine form only when the current
                     // holder is female.
                     R_CARGO_AUTORIDAD = dt.Rows[0]["nombre_autoridad_cargo"].ToString().Replace("SECRETARIO", "SECRETARIA")
-                        .Replace("JEFE", "JEFA").Replace("DIRECTOR", "DIRECTORA")
+                        .Replace("JEFE", "JEFA")
                         .Replace("COORDINADOR", "COORDINADORA").Replace("ADMINISTRADOR", "ADMINISTRADORA") 
                         .Replace("RECTOR", "RECTORA");
                 }

@@ -175,15 +175,6 @@ namespace Constancias_SIAE
             timerEspBasica.Stop();
             try
             {
-				//calcula datos facultad
-                _calcularFacade.CalculaDatosFacultad(
-                    PARAMETROS.CLAVE_UNICA, 
-                    PARAMETROS.CLAVE_CARRERA, 
-                    (short)PARAMETROS.CLAVE_PLAN_ESTUDIOS, 
-                    (short)PARAMETROS.GENERACION,
-                    (short)PARAMETROS.CLAVE_AREA_ESPECIALIZACION,
-                    _cicloEscolarActual);
-
                 if (!constancia())
                     Close();
             }
@@ -196,13 +187,22 @@ namespace Constancias_SIAE
         }
 
         /// <summary>
-        /// calculaCiclosEscolares must run first, because later steps use the current cycle and
-        /// R_FECHA_ACTUAL it sets. The report is built only when a signing official is found.
+        /// calculaCiclosEscolares must run first, because later steps, the faculty data among them,
+        /// use the current cycle and R_FECHA_ACTUAL it sets. The report is built only when a signing official is found.
         /// </summary>
         private bool constancia()
         {
            
             calculaCiclosEscolares();
+
+            //calcula datos facultad
+            _calcularFacade.CalculaDatosFacultad(
+                PARAMETROS.CLAVE_UNICA,
+                PARAMETROS.CLAVE_CARRERA,
+                (short)PARAMETROS.CLAVE_PLAN_ESTUDIOS,
+                (short)PARAMETROS.GENERACION,
+                (short)PARAMETROS.CLAVE_AREA_ESPECIALIZACION,
+                _cicloEscolarActual);
 
             if (!cargaAutoridades())
                 return false;
@@ -384,7 +384,7 @@ namespace Constancias_SIAE
 				{
                     AlumnoResultPromedio results = _calcularFacade.CalculaPromedioxPeriodo(
                                                     PARAMETROS.CLAVE_UNICA, 
-                                                    PARAMETROS.CARRERA_ACTIVA.ToString(),
+                                                    PARAMETROS.CLAVE_CARRERA,
                                                     (short)PARAMETROS.CLAVE_PLAN_ESTUDIOS, 
                                                     (short)PARAMETROS.GENERACION,
                                                     (short)PARAMETROS.CLAVE_AREA_ESPECIALIZACION,
@@ -822,7 +822,7 @@ namespace Constancias_SIAE
             if (cursos_ciclo_escolar.Rows.Count > 0)
             {
                 _cicloEscolarActual = _ciclosEscolaresFacade.Crear(cursos_ciclo_escolar.Rows[0]["clave_ciclo_escolar"].ToString(), cursos_ciclo_escolar.Rows[0]["periodo"].ToString());
-                _cicloEscolarAnterior = _ciclosEscolaresFacade.Crear(((short)cursos_ciclo_escolar.Rows[0]["clave_ciclo_escolar"] - 1).ToString(), ((short)cursos_ciclo_escolar.Rows[0]["periodo"] - 1).ToString());
+                _cicloEscolarAnterior = _ciclosEscolaresFacade.GetCicloEscolarActualYAnterior(6, DateTime.ParseExact(cursos_ciclo_escolar.Rows[0]["hoy"].ToString(), "yyyy/MM/dd", CultureInfo.InvariantCulture), false).CicloEscolarAnterior;
 
                 // Blank course dates in the table are replaced by fixed defaults built from the
                 // cycle years.
@@ -996,7 +996,7 @@ namespace Constancias_SIAE
 						R_EL_AUTORIDAD = "LA";
 						// For a female official, the masculine post titles are replaced with
 						// feminine forms before display.
-						R_CARGO_AUTORIDAD = datos_autoridad_vigente.Rows[0]["nombre_autoridad_cargo"].ToString().Replace("SECRETARIO", "SECRETARIA").Replace("JEFE", "JEFA").Replace("DIRECTOR", "DIRECTORA").Replace("COORDINADOR", "COORDINADORA").Replace("ADMINISTRADOR", "ADMINISTRADORA").Replace("RECTOR", "RECTORA");
+						R_CARGO_AUTORIDAD = datos_autoridad_vigente.Rows[0]["nombre_autoridad_cargo"].ToString().Replace("SECRETARIO", "SECRETARIA").Replace("JEFE", "JEFA").Replace("COORDINADOR", "COORDINADORA").Replace("ADMINISTRADOR", "ADMINISTRADORA").Replace("RECTOR", "RECTORA");
 					}
 					else
 					{

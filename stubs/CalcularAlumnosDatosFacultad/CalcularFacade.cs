@@ -39,8 +39,9 @@ namespace CalcularAlumnosDatosFacultad
 
         /// <summary>
         /// Recomputes the student's row of dbo.AlumnosDatosFacultad as of the given period: the
-        /// certificate average and the approved subjects and credits from dbo.Kardex, and the current
-        /// semester as the number of regular periods (S1, S2, AN) enrolled up to that period.
+        /// averages (of the approved subjects for the certificate, of all for promedio), the
+        /// approved subjects and credits from dbo.Kardex, the place in the generation, and the
+        /// current semester as the number of regular periods (S1, S2, AN) enrolled up to that period.
         /// </summary>
         public void CalculaDatosFacultad(long claveUnica, string claveCarrera, short clavePlanEstudios, short generacion, short claveAreaEspecializacion, CicloEscolar cicloEscolar)
         {
@@ -50,11 +51,19 @@ namespace CalcularAlumnosDatosFacultad
                 comando.CommandText =
                     "UPDATE dbo.AlumnosDatosFacultad SET " +
                     " promedio_certificado = (SELECT ROUND(AVG(CONVERT(FLOAT, calificacion)), 2) FROM dbo.Kardex" + FiltroAlumno + " AND estado_materia = 'A')," +
+                    " promedio = (SELECT ROUND(AVG(CONVERT(FLOAT, calificacion)), 2) FROM dbo.Kardex" + FiltroAlumno + ")," +
                     " materias_aprobadas = (SELECT COUNT(*) FROM dbo.Kardex" + FiltroAlumno + " AND estado_materia = 'A')," +
                     " materias_cursadas = (SELECT COUNT(*) FROM dbo.Kardex" + FiltroAlumno + ")," +
                     " creditos_aprobados = (SELECT ISNULL(SUM(creditos), 0) FROM dbo.Kardex" + FiltroAlumno + " AND estado_materia = 'A')," +
                     " semestre_actual = (SELECT COUNT(*) FROM dbo.AlumnosInscripciones WHERE clave_unica = @clave_unica" +
                     "   AND periodo IN ('S1', 'S2', 'AN') AND clave_ciclo_escolar + periodo <= @ciclo_periodo)" +
+                    " WHERE clave_unica = @clave_unica AND clave_carrera = @clave_carrera AND clave_plan_estudios = @clave_plan_estudios" +
+                    " AND generacion = @generacion;" +
+                    // The place in the generation: one more than the students of the same career,
+                    // plan and generation with a higher certificate average.
+                    "UPDATE dbo.AlumnosDatosFacultad SET ordenxgeneracion = 1 + (SELECT COUNT(*) FROM dbo.AlumnosDatosFacultad otros" +
+                    "   WHERE otros.clave_carrera = @clave_carrera AND otros.clave_plan_estudios = @clave_plan_estudios AND otros.generacion = @generacion" +
+                    "   AND otros.promedio_certificado > dbo.AlumnosDatosFacultad.promedio_certificado)" +
                     " WHERE clave_unica = @clave_unica AND clave_carrera = @clave_carrera AND clave_plan_estudios = @clave_plan_estudios" +
                     " AND generacion = @generacion";
                 AgregaParametros(comando, claveUnica, claveCarrera, clavePlanEstudios, generacion);

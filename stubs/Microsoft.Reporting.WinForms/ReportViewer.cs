@@ -57,7 +57,7 @@ namespace Microsoft.Reporting.WinForms
                     sb.Append(string.Join(" | ", cells) + "\r\n");
                 }
             }
-            text.Text = sb.ToString();
+            Text = text.Text = sb.ToString();
         }
     }
 }

@@ -33,3 +33,8 @@ CREATE FUNCTION dbo.convert_datetime(v timestamp, style integer DEFAULT 0) RETUR
 CREATE FUNCTION dbo.convert_datetime(v text, style integer DEFAULT 0) RETURNS timestamp(3) LANGUAGE sql IMMUTABLE AS
 $$SELECT CASE style WHEN 103 THEN to_timestamp(v, 'DD/MM/YYYY')::timestamp WHEN 111 THEN to_timestamp(v, 'YYYY/MM/DD')::timestamp ELSE v::timestamp END$$;
 CREATE FUNCTION dbo.round(v double precision, digits integer) RETURNS double precision LANGUAGE sql IMMUTABLE AS 'SELECT round(v::numeric, digits)::double precision';
+-- A datetime plus or minus a number of days.
+CREATE FUNCTION dbo.add_days(timestamp, integer) RETURNS timestamp LANGUAGE sql IMMUTABLE AS 'SELECT $1 + $2 * interval ''1 day''';
+CREATE FUNCTION dbo.sub_days(timestamp, integer) RETURNS timestamp LANGUAGE sql IMMUTABLE AS 'SELECT $1 - $2 * interval ''1 day''';
+CREATE OPERATOR dbo.+ (LEFTARG = timestamp, RIGHTARG = integer, FUNCTION = dbo.add_days);
+CREATE OPERATOR dbo.- (LEFTARG = timestamp, RIGHTARG = integer, FUNCTION = dbo.sub_days);

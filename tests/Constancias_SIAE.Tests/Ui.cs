@@ -53,6 +53,20 @@ namespace Constancias_SIAE.Tests
         /// </summary>
         public static ReportDocument Run(Form form, Func<Form, bool> answer, List<string> messages = null, Action<Form> after = null)
         {
+            var viewer = form.Controls.OfType<CrystalReportViewer>().Single();
+            return Show(form, answer, messages, after, () => viewer.ReportSource) as ReportDocument;
+        }
+
+        /// <summary>As Run, for a form that shows its report in the ReportViewer: the rows it shows.</summary>
+        public static System.Data.DataTable RunPlan(Form form, Func<Form, bool> answer, List<string> messages = null)
+        {
+            var viewer = form.Controls.OfType<Microsoft.Reporting.WinForms.ReportViewer>().Single();
+            return Show(form, answer, messages, null, () => viewer.Text == "" ? null
+                : ((System.Data.DataView)((BindingSource)viewer.LocalReport.DataSources[0].Value).List).ToTable()) as System.Data.DataTable;
+        }
+
+        static object Show(Form form, Func<Form, bool> answer, List<string> messages, Action<Form> after, Func<object> report)
+        {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
@@ -64,14 +78,19 @@ namespace Constancias_SIAE.Tests
                 }
             };
             timer.Start();
-            var viewer = form.Controls.OfType<CrystalReportViewer>().Single();
-            form.Show();
-            Pump(() => form.IsDisposed || !form.Visible || viewer.ReportSource != null);
-            var report = viewer.ReportSource as ReportDocument;
-            if (report != null && after != null) after(form);
-            timer.Stop();
-            form.Dispose();
-            return report;
+            try
+            {
+                form.Show();
+                Pump(() => form.IsDisposed || !form.Visible || report() != null);
+                var result = form.IsDisposed ? null : report();
+                if (result != null && after != null) after(form);
+                return result;
+            }
+            finally
+            {
+                timer.Stop();
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            }
         }
 
         /// <summary>Lets the program work until <paramref name="done"/>, for a minute at most.</summary>

@@ -18,10 +18,10 @@ INSERT INTO dbo.PlanesEstudios VALUES ('MCB', 2018, 2, 12, 'S');
 INSERT INTO dbo.AlumnosDatosFacultad (clave_unica, clave_carrera, clave_plan_estudios, generacion) VALUES (1001, 'MED', 2013, {AP});
 INSERT INTO dbo.AlumnosDatosFacultad (clave_unica, clave_carrera, clave_plan_estudios, generacion) VALUES (2001, 'MCB', 2018, {A0});
 
-INSERT INTO dbo.CiclosEscolares VALUES ('{AP}-{A0}', 'S1', 'Lema del semestre anterior', '{AP}-08-01', '{AP}-12-31', '{AP}-08-15', '{AP}-12-10', '{AP}-12-11', '{A0}-01-06');
-INSERT INTO dbo.CiclosEscolares VALUES ('{AP}-{A0}', 'S2', 'Lema de primavera', '{A0}-01-01', '{A0}-07-31', '{A0}-01-15', '{A0}-06-10', '{A0}-06-11', '{A0}-08-01');
-INSERT INTO dbo.CiclosEscolares VALUES ('{A0}-{A1}', 'S1', 'Lema del semestre actual', '{A0}-08-01', '{A0}-12-31', '{A0}-08-15', '{A0}-12-10', '{A0}-12-11', '{A1}-01-06');
-INSERT INTO dbo.CiclosEscolares VALUES ('{A0}-{A1}', 'S2', 'Lema del semestre próximo', '{A1}-01-01', '{A1}-07-31', '{A1}-01-15', '{A1}-06-10', '{A1}-06-11', '{A1}-08-01');
+INSERT INTO dbo.CiclosEscolares (clave_ciclo_escolar, periodo, lema_semestre, inicio_semestre, fin_semestre, inicio_cursos, fin_cursos, inicio_periodo_vacacional_fin_cursos, fin_periodo_vacacional_fin_cursos) VALUES ('{AP}-{A0}', 'S1', 'Lema del semestre anterior', '{AP}-08-01', '{AP}-12-31', '{AP}-08-15', '{AP}-12-10', '{AP}-12-11', '{A0}-01-06');
+INSERT INTO dbo.CiclosEscolares (clave_ciclo_escolar, periodo, lema_semestre, inicio_semestre, fin_semestre, inicio_cursos, fin_cursos, inicio_periodo_vacacional_fin_cursos, fin_periodo_vacacional_fin_cursos) VALUES ('{AP}-{A0}', 'S2', 'Lema de primavera', '{A0}-01-01', '{A0}-07-31', '{A0}-01-15', '{A0}-06-10', '{A0}-06-11', '{A0}-08-01');
+INSERT INTO dbo.CiclosEscolares (clave_ciclo_escolar, periodo, lema_semestre, inicio_semestre, fin_semestre, inicio_cursos, fin_cursos, inicio_periodo_vacacional_fin_cursos, fin_periodo_vacacional_fin_cursos) VALUES ('{A0}-{A1}', 'S1', 'Lema del semestre actual', '{A0}-08-01', '{A0}-12-31', '{A0}-08-15', '{A0}-12-10', '{A0}-12-11', '{A1}-01-06');
+INSERT INTO dbo.CiclosEscolares (clave_ciclo_escolar, periodo, lema_semestre, inicio_semestre, fin_semestre, inicio_cursos, fin_cursos, inicio_periodo_vacacional_fin_cursos, fin_periodo_vacacional_fin_cursos) VALUES ('{A0}-{A1}', 'S2', 'Lema del semestre próximo', '{A1}-01-01', '{A1}-07-31', '{A1}-01-15', '{A1}-06-10', '{A1}-06-11', '{A1}-08-01');
 
 INSERT INTO dbo.AlumnosInscripciones (clave_unica, cve_carrera, cve_plan_estudios, generacion, clave_ciclo_escolar, periodo, clave_materia, clave_grupo) VALUES (1001, 'MED', 2013, {AP}, '{AP}-{A0}', 'S1', 'ANA1', '01');
 INSERT INTO dbo.AlumnosInscripciones (clave_unica, cve_carrera, cve_plan_estudios, generacion, clave_ciclo_escolar, periodo, clave_materia, clave_grupo) VALUES (1001, 'MED', 2013, {AP}, '{AP}-{A0}', 'S2', 'FIS1', '01');
@@ -91,3 +91,9 @@ INSERT INTO dbo.[Ssocial.Dependencia] VALUES (2, 7, 'HOSPITAL GENERAL DE ZONA 1'
 INSERT INTO dbo.[Ssocial.CoordAreaDepto] VALUES (2, 7, 3, 'Internado de pregrado');
 INSERT INTO dbo.[Ssocial.Plaza] VALUES (2, 7, 3, 9, 'Medicina interna', 'Dr. Raúl Ortiz', 'Rotación por cuatro servicios');
 INSERT INTO dbo.Alumnos_SS VALUES (1002, '{A0}-{A1}', 'S1', 'I', 2, 7, 3, 9);
+UPDATE dbo.CiclosEscolares SET inicio_periodo_vacacional = inicio_cursos + 60, fin_periodo_vacacional = inicio_cursos + 67;
+UPDATE dbo.Materias SET Nombre_Materia_Constancias = UPPER(nombre), clave_habitat = 'MC', numero_examenes = 2;
+INSERT INTO dbo.ProfesoresMateriasHorario VALUES ('{A0}-{A1}', 'S1', 'BIO2', '01', 1, 'A-101', '135', 8, 10);
+INSERT INTO dbo.ProfesoresMateriasHorario VALUES ('{A0}-{A1}', 'S1', 'BIO2', '01', 1, 'LAB-2', '24', 10, 12);
+INSERT INTO dbo.AutoridadesCargos VALUES (30, 'COORDINADOR DE POSGRADO');
+INSERT INTO dbo.FirmasXCostancia VALUES (19, 1, 1, 30);
