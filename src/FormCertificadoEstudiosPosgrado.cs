@@ -200,9 +200,8 @@ namespace Constancias_SIAE
                     else
                     {
                         MessageBox.Show("No se ha encontrado datos del Jefe de la División de Servicios Escolares.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                        // Close() does not return from this method, so the second authority lookup
-                        // and the field shifts still run after this message.
                         Close();
+                        return;
                     }
                     //Autoridad 2
                     DataTable secretario_JALVIVIO = this.cERTPOSGRADO_SecretarioGeneralDeLaJALVIVIOTableAdapter.GetData(DateTime.Now.Date, Convert.ToInt64(id_autoridad_2));
@@ -213,9 +212,9 @@ namespace Constancias_SIAE
                             secretario_JALVIVIO.Rows[0]["apellido_materno"].ToString()).Trim());
                     else
                     {
-                        // As above, Close() does not stop the rest of this method.
                         MessageBox.Show("No se ha encontrado datos del Secretario General de la JALVIVIO.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         Close();
+                        return;
                     }
                 }
 

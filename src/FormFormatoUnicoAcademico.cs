@@ -769,6 +769,7 @@ namespace Constancias_SIAE
             reportDocument.SetParameterValue("@MATERIAS", HOR_MAT, "Constancia_AlumnoInscrito_Horario.rpt");
             reportDocument.SetParameterValue("@DIAS", HOR_DIA, "Constancia_AlumnoInscrito_Horario.rpt");
             reportDocument.SetParameterValue("@HORAS", HOR_HRS, "Constancia_AlumnoInscrito_Horario.rpt");
+            reportDocument.SetParameterValue("@SALONES", HOR_SAL);
             // CLAVE_UNICA passes through int here, so it must fit in Int32 or Convert throws
             // OverflowException.
             reportDocument.SetParameterValue("@clave_unica", Convert.ToDecimal(Convert.ToInt32(CLAVE_UNICA)), "Constancia_AlumnoInscrito_Calificaciones_ConReprobadas");
@@ -810,7 +811,6 @@ namespace Constancias_SIAE
             reportDocument.SetParameterValue("@TOT_MAT_CUR", " ");
             reportDocument.SetParameterValue("@APR_MAT_CUR", " ");
             reportDocument.SetParameterValue("@REP_MAT_CUR", " ");
-            reportDocument.SetParameterValue("@SALONES", " ");
 
             crystalReportViewerFUA.ReportSource = reportDocument;
             crystalReportViewerFUA.Zoom(100); // pinta el reporte a 100%

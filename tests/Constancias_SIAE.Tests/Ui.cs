@@ -73,7 +73,9 @@ namespace Constancias_SIAE.Tests
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (f == form || !f.Visible || answer(f)) continue;
-                    messages?.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
+                    // Mono's message box draws its text itself and keeps it in msgbox_text.
+                    var text = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    messages?.Add(f.Text + ": " + (text?.GetValue(f) ?? string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text))));
                     f.Close();
                 }
             };

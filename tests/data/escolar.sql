@@ -97,3 +97,18 @@ INSERT INTO dbo.ProfesoresMateriasHorario VALUES ('{A0}-{A1}', 'S1', 'BIO2', '01
 INSERT INTO dbo.ProfesoresMateriasHorario VALUES ('{A0}-{A1}', 'S1', 'BIO2', '01', 1, 'LAB-2', '24', 10, 12);
 INSERT INTO dbo.AutoridadesCargos VALUES (30, 'COORDINADOR DE POSGRADO');
 INSERT INTO dbo.FirmasXCostancia VALUES (19, 1, 1, 30);
+
+-- 2001's postgraduate certificate: the undergraduate career, cédula, exam and signers.
+INSERT INTO dbo.AlumnosCarreras VALUES (2001, 'MED', 2013, {A-6}, 0, 1, 'L', 0, 'R', '1');
+UPDATE dbo.Carreras SET titulo_femenino = 'Médica Cirujana', titulo_masculino = 'Médico Cirujano' WHERE clave_carrera = 'MED';
+INSERT INTO dbo.CedulasProfesionales VALUES (2001, '7654321');
+INSERT INTO dbo.ExamenesGrado VALUES (2001, 'MCB', 2018, '{A0}-06-20');
+INSERT INTO dbo.AlumnosInscripciones (clave_unica, cve_carrera, cve_plan_estudios, generacion, clave_ciclo_escolar, periodo) VALUES (2001, 'MCB', 2018, {A0}, '{A-2}-{AP}', 'S1');
+INSERT INTO dbo.AlumnosInscripciones (clave_unica, cve_carrera, cve_plan_estudios, generacion, clave_ciclo_escolar, periodo) VALUES (2001, 'MCB', 2018, {A0}, '{AP}-{A0}', 'S2');
+INSERT INTO dbo.Profesores VALUES (503, 'LAURA', 'CASTRO', 'REYES', 'MTRA.', 'F');
+INSERT INTO dbo.Profesores VALUES (504, 'JORGE', 'NAVA', 'SOLÍS', 'LIC.', 'M');
+INSERT INTO dbo.AutoridadesCargos VALUES (5, 'JEFE DE LA DIVISIÓN DE SERVICIOS ESCOLARES');
+INSERT INTO dbo.AutoridadesCargos VALUES (2, 'SECRETARIO GENERAL');
+INSERT INTO dbo.AutoridadesXCargos VALUES (5, 503, '2020-01-01', '2099-12-31');
+INSERT INTO dbo.AutoridadesXCargos VALUES (2, 504, '2020-01-01', '2099-12-31');
+INSERT INTO dbo.ProfesoresMateriasHorario VALUES ('{A0}-{A1}', 'S2', 'BIO3', '01', 1, 'B-204', '12', 7, 9);
