@@ -255,3 +255,25 @@ CREATE TABLE dbo.ExamenesGrado (
     clave_plan_estudios NUMERIC(5, 0) NOT NULL,
     fecha_examen DATETIME NOT NULL
 );
+
+-- The printer-position profiles of the certificates (FormCertificadoMaterias). parametro1 and
+-- parametro2 are stored as the form hands them (0); the code gives them no other meaning.
+CREATE TABLE dbo.Impresion_ConfiguracionConstanciasSIAE (
+    id INT IDENTITY(1, 1) PRIMARY KEY,
+    tipo NVARCHAR(20) NOT NULL,
+    descripcion NVARCHAR(100) NOT NULL,
+    parametro1 INT NULL,
+    parametro2 INT NULL,
+    facultad_x INT NOT NULL,
+    facultad_y INT NOT NULL,
+    recibo_x INT NOT NULL,
+    recibo_y INT NOT NULL,
+    fecha_x INT NOT NULL,
+    fecha_y INT NOT NULL,
+    elaboro_x INT NOT NULL,
+    elaboro_y INT NOT NULL,
+    autoridad_x INT NOT NULL,
+    autoridad_y INT NOT NULL,
+    cargo_x INT NOT NULL,
+    cargo_y INT NOT NULL
+);

@@ -15,6 +15,53 @@ namespace Constancias_SIAE
 {
     public partial class FormCertificadoMaterias : Form
     {
+        private static readonly string[] CAMPOS = { "facultad", "recibo", "fecha", "elaboro", "autoridad", "cargo" };
+
+        // The printer-position profiles of this certificate, followed by the two reserved rows
+        // "Predeterminada" and "Mas...".
+        private DataTable CONFIGURACIONES;
+        private int INDICE_SELEC = 0;
+        private int N_FLASHASOS = 0;
+        private readonly string _tipoConstancia = "CertiMates";
+        private readonly string _campo1Label = "Certificado de Materias";
+        private readonly Impresion_ConfiguracionConstanciasSIAETableAdapter impresion_ConfiguracionConstanciasSIAETableAdapter = new Impresion_ConfiguracionConstanciasSIAETableAdapter();
+        private readonly BuscaNombreConfiguracionTableAdapter buscaNombreConfiguracionTableAdapter = new BuscaNombreConfiguracionTableAdapter();
+
+        public FormCertificadoMaterias(string cadena_conexion)
+        {
+            InitializeComponent();
+            this.impresion_ConfiguracionConstanciasSIAETableAdapter.Connection.ConnectionString = cadena_conexion;
+            this.buscaNombreConfiguracionTableAdapter.Connection.ConnectionString = cadena_conexion;
+            cargaConfiguraciones();
+        }
+
+        /// <summary>
+        /// Reads the stored profiles of _tipoConstancia in the order they were created, appends the
+        /// two reserved rows and fills the first tab's combo in the same order.
+        /// </summary>
+        private void cargaConfiguraciones()
+        {
+            CONFIGURACIONES = this.impresion_ConfiguracionConstanciasSIAETableAdapter.GetData(_tipoConstancia);
+            insertaRenglon("Predeterminada");
+            insertaRenglon("Mas...");
+            this.comboBoxCONFIGURACION.Items.Clear();
+            foreach (DataRow renglon in CONFIGURACIONES.Rows)
+                this.comboBoxCONFIGURACION.Items.Add(renglon["descripcion"].ToString());
+        }
+
+        /// <summary>Appends to CONFIGURACIONES a profile with the default positions (all 0).</summary>
+        private void insertaRenglon(string descripcion)
+        {
+            DataRow renglon = CONFIGURACIONES.NewRow();
+            renglon["descripcion"] = descripcion;
+            foreach (string campo in CAMPOS)
+            {
+                renglon[campo + "_x"] = 0;
+                renglon[campo + "_y"] = 0;
+            }
+            CONFIGURACIONES.Rows.Add(renglon);
+        }
+
         private void buttonRegresar_Click(object sender, EventArgs e)
         {
             this.tabControlCertificadoMaterias.SelectedTab = this.tabControlCertificadoMaterias.TabPages[0];

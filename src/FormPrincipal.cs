@@ -52,6 +52,7 @@ namespace Constancias_SIAE
             agrega("Especial plan de estudios", c => new FormEspecialesPlanEstudios(CADENA_CONEXION, nombreFacultad, sexo, claveUnica, clave(c), plan(c), generacion(c), activa(c), idDependencia, nombreCompleto, c["nombre_carrera"].ToString()));
             agrega("Certificado de estudios de posgrado", c => new FormCertificadoEstudiosPosgrado(CADENA_CONEXION, claveUnica, generacion(c), activa(c), clave(c), plan(c), area(c)));
             agrega("Formato único académico", c => new FormFormatoUnicoAcademico(CADENA_CONEXION, claveUnica, clave(c), plan(c), area(c), generacion(c), activa(c), sexo, nombreCompleto, c["nombre_carrera"].ToString(), c["condicion"].ToString(), estatus(c)));
+            agrega("Certificado de materias", c => new FormCertificadoMaterias(CADENA_CONEXION));
         }
 
         private void agrega(string nombre, Func<DataRow, Form> crea)

@@ -257,4 +257,46 @@ namespace Constancias_SIAE.escolarDataSetTableAdapters
                 nombre_carrera, ciclo_escolar, fechas_periodo, del_interesado, al_mismo, fecha_actual, lema, elaboro, clave_carrera, clave_plan_estudios);
         }
     }
+
+    /// <summary>The printer-position profiles of each certificate type.</summary>
+    public class Impresion_ConfiguracionConstanciasSIAETableAdapter : TableAdapterBase
+    {
+        private const string Posiciones = "facultad_x, facultad_y, recibo_x, recibo_y, fecha_x, fecha_y, elaboro_x, elaboro_y, autoridad_x, autoridad_y, cargo_x, cargo_y";
+
+        public DataTable GetData(string tipo)
+        {
+            return Consulta("SELECT id, tipo, descripcion, " + Posiciones + " FROM dbo.Impresion_ConfiguracionConstanciasSIAE WHERE tipo = @p0 ORDER BY id", tipo);
+        }
+
+        public int AgregaNueva2(string tipo, string descripcion, int parametro1, int parametro2, int facultad_x, int facultad_y, int recibo_x, int recibo_y,
+            int fecha_x, int fecha_y, int elaboro_x, int elaboro_y, int autoridad_x, int autoridad_y, int cargo_x, int cargo_y)
+        {
+            return Ejecuta("INSERT INTO dbo.Impresion_ConfiguracionConstanciasSIAE (tipo, descripcion, parametro1, parametro2, " + Posiciones + ") " +
+                "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12, @p13, @p14, @p15)",
+                tipo, descripcion, parametro1, parametro2, facultad_x, facultad_y, recibo_x, recibo_y, fecha_x, fecha_y, elaboro_x, elaboro_y,
+                autoridad_x, autoridad_y, cargo_x, cargo_y);
+        }
+
+        public int Actualiza2(string descripcion, int facultad_x, int facultad_y, int recibo_x, int recibo_y, int fecha_x, int fecha_y,
+            int elaboro_x, int elaboro_y, int autoridad_x, int autoridad_y, int cargo_x, int cargo_y, long id)
+        {
+            return Ejecuta("UPDATE dbo.Impresion_ConfiguracionConstanciasSIAE SET descripcion = @p0, facultad_x = @p1, facultad_y = @p2, recibo_x = @p3, " +
+                "recibo_y = @p4, fecha_x = @p5, fecha_y = @p6, elaboro_x = @p7, elaboro_y = @p8, autoridad_x = @p9, autoridad_y = @p10, cargo_x = @p11, " +
+                "cargo_y = @p12 WHERE id = @p13",
+                descripcion, facultad_x, facultad_y, recibo_x, recibo_y, fecha_x, fecha_y, elaboro_x, elaboro_y, autoridad_x, autoridad_y, cargo_x, cargo_y, id);
+        }
+
+        public int Eliminar(long id)
+        {
+            return Ejecuta("DELETE FROM dbo.Impresion_ConfiguracionConstanciasSIAE WHERE id = @p0", id);
+        }
+    }
+
+    public class BuscaNombreConfiguracionTableAdapter : TableAdapterBase
+    {
+        public DataTable GetData(string tipo, string descripcion)
+        {
+            return Consulta("SELECT id FROM dbo.Impresion_ConfiguracionConstanciasSIAE WHERE tipo = @p0 AND descripcion = @p1", tipo, descripcion);
+        }
+    }
 }

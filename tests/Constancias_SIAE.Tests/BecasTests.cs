@@ -15,7 +15,6 @@ namespace Constancias_SIAE.Tests
             var report = Ui.Run(Ui.Crea(1001, "Carta de buena conducta"), Recibo, messages);
 
             Assert.True(report != null, string.Join("\n", messages));
-            System.IO.File.WriteAllText("/tmp/rep_" + new System.Diagnostics.StackTrace().GetFrame(0).GetMethod().Name + ".txt", report.ToString() + "\n" + string.Join("\n", messages));
             Assert.EndsWith("Constancia_BuenaConducta.rpt", report.FileName);
             Assert.Equal("ANA MARÍA LÓPEZ GARCÍA", report.P("@NOMBRE_ALUMNO").ToString().ToUpper());
             Assert.Equal("R-123", report.P("@NO_RECIBO"));
@@ -32,7 +31,6 @@ namespace Constancias_SIAE.Tests
             var report = Ui.Run(Ui.Crea(1001, "Beca de movilidad"), Recibo, messages);
 
             Assert.True(report != null, string.Join("\n", messages));
-            System.IO.File.WriteAllText("/tmp/rep_" + new System.Diagnostics.StackTrace().GetFrame(0).GetMethod().Name + ".txt", report.ToString() + "\n" + string.Join("\n", messages));
             Assert.EndsWith("Constancia_BecaMovilidad.rpt", report.FileName);
             Assert.Equal("Universidad de Salamanca", report.P("@UNIVERSIDAD_DESTINO"));
             Assert.Equal("Internacional", report.P("@TIPO_MOVILIDAD"));
@@ -51,7 +49,6 @@ namespace Constancias_SIAE.Tests
             var report = Ui.Run(Ui.Crea(1001, "Beca de servicio social"), Recibo, messages);
 
             Assert.True(report != null, string.Join("\n", messages));
-            System.IO.File.WriteAllText("/tmp/rep_" + new System.Diagnostics.StackTrace().GetFrame(0).GetMethod().Name + ".txt", report.ToString() + "\n" + string.Join("\n", messages));
             Assert.EndsWith("Constancia_BecaServicioSocial.rpt", report.FileName);
             Assert.Equal("Lema del semestre actual", report.P("@LEMA_SEMESTRE"));
             Assert.Equal("R-123", report.P("@NO_RECIBO"));
@@ -64,7 +61,6 @@ namespace Constancias_SIAE.Tests
             var report = Ui.Run(Ui.Crea(1001, "Beca de titulación"), Recibo, messages);
 
             Assert.True(report != null, string.Join("\n", messages));
-            System.IO.File.WriteAllText("/tmp/rep_" + new System.Diagnostics.StackTrace().GetFrame(0).GetMethod().Name + ".txt", report.ToString() + "\n" + string.Join("\n", messages));
             Assert.EndsWith("Constancia_BecaTitulacion.rpt", report.FileName);
             Assert.Equal("Médico Cirujano", report.P("@CARRERA"));
             Assert.Equal("8.5 (ocho.5)", report.P("@PROMEDIO_GENERAL"));

@@ -65,6 +65,12 @@ namespace Constancias_SIAE.Tests
                 : ((System.Data.DataView)((BindingSource)viewer.LocalReport.DataSources[0].Value).List).ToTable()) as System.Data.DataTable;
         }
 
+        /// <summary>Shows the form and works on it with <paramref name="steps"/>, answering its dialogs as Run does.</summary>
+        public static void Opera(Form form, Func<Form, bool> answer, List<string> messages, Action<Form> steps)
+        {
+            Show(form, answer, messages, steps, () => form);
+        }
+
         static object Show(Form form, Func<Form, bool> answer, List<string> messages, Action<Form> after, Func<object> report)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
