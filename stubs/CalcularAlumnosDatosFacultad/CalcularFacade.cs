@@ -55,7 +55,7 @@ namespace CalcularAlumnosDatosFacultad
                     " materias_aprobadas = (SELECT COUNT(*) FROM dbo.Kardex" + FiltroAlumno + " AND estado_materia = 'A')," +
                     " materias_cursadas = (SELECT COUNT(*) FROM dbo.Kardex" + FiltroAlumno + ")," +
                     " creditos_aprobados = (SELECT ISNULL(SUM(creditos), 0) FROM dbo.Kardex" + FiltroAlumno + " AND estado_materia = 'A')," +
-                    " semestre_actual = (SELECT COUNT(*) FROM dbo.AlumnosInscripciones WHERE clave_unica = @clave_unica" +
+                    " semestre_actual = (SELECT COUNT(DISTINCT clave_ciclo_escolar + periodo) FROM dbo.AlumnosInscripciones WHERE clave_unica = @clave_unica" +
                     "   AND periodo IN ('S1', 'S2', 'AN') AND clave_ciclo_escolar + periodo <= @ciclo_periodo)" +
                     " WHERE clave_unica = @clave_unica AND clave_carrera = @clave_carrera AND clave_plan_estudios = @clave_plan_estudios" +
                     " AND generacion = @generacion;" +

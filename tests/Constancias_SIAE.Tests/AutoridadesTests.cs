@@ -8,7 +8,7 @@ namespace Constancias_SIAE.Tests
         [Fact]
         public void ObtenAutoridadQueFirma_TakesThePostgraduateOrUndergraduateSigner()
         {
-            var licenciatura = new Autoridades(Db.Conexion, "1001", "MED", "2013", Anio.AP.ToString(), "1");
+            var licenciatura = new Autoridades(Db.Conexion, "1001", "MED", "2013", Anio.Y(-3).ToString(), "1");
             var posgrado = new Autoridades(Db.Conexion, "2001", "MCB", "2018", Anio.A0.ToString(), "1");
 
             Assert.Equal("9", licenciatura.obtenAutoridadQueFirma("6", "1", "0"));

@@ -36,8 +36,8 @@ namespace Constancias_SIAE.Tests
             Assert.Equal("Internacional", report.P("@TIPO_MOVILIDAD"));
             Assert.Equal("20 de Enero del " + Anio.A1, report.P("@FECHA_INICIO_MOVILIDAD"));
             Assert.Equal("la alumna", report.P("@GENERO_EL_ALUMNO"));
-            Assert.Equal("AGOSTO - DICIEMBRE " + Anio.A0, report.P("@PERIODO_ACT"));
-            Assert.Equal("5%", report.P("@PORCENTAJE_AVANCE"));
+            Assert.Equal(Anio.P(0) == "S1" ? "AGOSTO - DICIEMBRE " + Anio.Y(0) : "ENERO - JUNIO " + (Anio.Y(0) + 1), report.P("@PERIODO_ACT"));
+            Assert.Equal("15%", report.P("@PORCENTAJE_AVANCE"));
             Assert.Equal(1001L, report.P("@CLAVE_UNICA"));
             Assert.True(report.ReportDefinition.Sections["DetailSection1"].SectionFormat.EnableSuppress);
         }
@@ -50,7 +50,7 @@ namespace Constancias_SIAE.Tests
 
             Assert.True(report != null, string.Join("\n", messages));
             Assert.EndsWith("Constancia_BecaServicioSocial.rpt", report.FileName);
-            Assert.Equal("Lema del semestre actual", report.P("@LEMA_SEMESTRE"));
+            Assert.Equal("Lema " + Anio.C(0) + " " + Anio.P(0), report.P("@LEMA_SEMESTRE"));
             Assert.Equal("R-123", report.P("@NO_RECIBO"));
         }
 
@@ -64,7 +64,7 @@ namespace Constancias_SIAE.Tests
             Assert.EndsWith("Constancia_BecaTitulacion.rpt", report.FileName);
             Assert.Equal("Médico Cirujano", report.P("@CARRERA"));
             Assert.Equal("8.5 (ocho.5)", report.P("@PROMEDIO_GENERAL"));
-            Assert.Equal(Anio.A0 + "-" + Anio.A1, report.P("@CLAVE_CICLO_ESCOLAR_ACT"));
+            Assert.Equal(Anio.C(0), report.P("@CLAVE_CICLO_ESCOLAR_ACT"));
             Assert.Equal("alumna", report.P("@GENERO_ALUMNO"));
         }
 

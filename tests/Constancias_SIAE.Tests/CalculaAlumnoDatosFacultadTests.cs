@@ -7,7 +7,7 @@ namespace Constancias_SIAE.Tests
         [Fact]
         public void CalculaDatosFacultad_ThenThePromedioGeneralOfTheGrades()
         {
-            var calculo = new CalculaAlumnoDatosFacultad(Db.Conexion, 1001, "MED", "2013", "0", Anio.AP.ToString(), 1, "015");
+            var calculo = new CalculaAlumnoDatosFacultad(Db.Conexion, 1001, "MED", "2013", "0", Anio.Y(-3).ToString(), 1, "015");
 
             Assert.True(calculo.calculaDatosFacultad());
             Assert.Equal("8.5 (ocho.5)", calculo.calculaPromedioGeneral());

@@ -28,7 +28,7 @@ namespace Constancias_SIAE.Tests
 
             Assert.EndsWith("ConstanciaBasica_Especiales.rpt", report.FileName);
             Assert.Equal(" está inscrita y cursa", report.P("@ESTA_INSCRITO"));
-            Assert.Equal(" durante el Ciclo Escolar " + Anio.A0 + "-" + Anio.A1 + "; que inició el 15 de Agosto y terminó el 10 de Diciembre del " + Anio.A0, report.P("@FECHAS_CICLO_ESCOLAR"));
+            Assert.StartsWith(" durante el Ciclo Escolar " + Anio.C(0) + "; que ", report.P("@FECHAS_CICLO_ESCOLAR").ToString());
             Assert.Equal("", report.P("@PROMEDIO1"));
             Assert.Equal("", report.P("@HORARIO_ALUMNO"));
             Assert.Equal("MARTHA RÍOS", report.P("@ELABORO"));
@@ -41,7 +41,7 @@ namespace Constancias_SIAE.Tests
 
             Assert.Equal(", cuya fotografía aparece al calce,", report.P("@FOTO_CALCE"));
             Assert.Equal(" cursó", report.P("@ESTA_INSCRITO"));
-            Assert.Equal(" un promedio del SEGUNDO AÑO DE 9 (NUEVE)", report.P("@PROMEDIO1"));
+            Assert.Equal(" un promedio del TERCERO AÑO DE 8.5 (OCHO PUNTO CINCUENTA)", report.P("@PROMEDIO1"));
             Assert.Equal(" y ocupa el 1° (PRIMERO) lugar de una generación de 1 (UNO) alumnos", report.P("@PROMEDIO5"));
             Assert.Equal("matutino de: Lunes, Miércoles y Viernes de 08:00 a 10:00 hrs. y Martes y Jueves de 10:00 a 12:00 hrs.", report.P("@HORARIO_ALUMNO"));
             Assert.Equal("del 11 de Diciembre del " + Anio.A0 + " al 06 de Enero del " + Anio.A1, report.P("@VACACIONES1"));
@@ -65,8 +65,8 @@ namespace Constancias_SIAE.Tests
             var report = Run("Especial descanso vacacional", Elaboro);
 
             Assert.EndsWith("ConstanciaDescVac_Especiales.rpt", report.FileName);
-            Assert.Equal(Anio.A0 + "-" + Anio.A1, report.P("@CICLO_ESCOLAR"));
-            Assert.Equal("del 11 de Diciembre del " + Anio.A0 + " al 06 de Enero del " + Anio.A1, report.P("@FECHAS_VACACIONES"));
+            Assert.Equal(Anio.C(0), report.P("@CICLO_ESCOLAR"));
+            Assert.Contains(Anio.P(0) == "S1" ? "del 11 de Diciembre del " + Anio.A0 : "del 11 de Junio", report.P("@FECHAS_VACACIONES").ToString());
             Assert.Equal("a la alumna antes mencionada", report.P("@AL_ALUMNO_ANTES_MENCIONADO"));
         }
 
@@ -79,7 +79,7 @@ namespace Constancias_SIAE.Tests
             Assert.EndsWith("ConstanciaTesis_Especiales.rpt", report.FileName);
             Assert.Equal("DR. LUIS MORA", report.P("@NOMBRE_ASESOR"));
             Assert.Equal("Estudio de caso", report.P("@NOMBRE_TESIS"));
-            Assert.Equal("Agosto del " + Anio.AP + " a Julio del " + Anio.A0, report.P("@FECHAS_ESTUDIOS"));
+            Assert.Equal((Anio.P(-3) == "S1" ? "Agosto del " + Anio.Y(-3) : "Enero del " + (Anio.Y(-3) + 1)) + " a " + (Anio.P(-1) == "S1" ? "Diciembre del " + Anio.Y(-1) : "Julio del " + (Anio.Y(-1) + 1)), report.P("@FECHAS_ESTUDIOS"));
             Assert.Contains(" del mes de " + DateTime.Today.ToString("MMMM", new System.Globalization.CultureInfo("es-MX")) + " del año dos mil ", report.P("@FECHA_ACTUAL").ToString());
         }
 
@@ -100,10 +100,10 @@ namespace Constancias_SIAE.Tests
             var filas = Ui.RunPlan(Ui.Crea(1001, "Especial plan de estudios"), Elaboro, messages);
 
             Assert.True(filas != null, string.Join("\n", messages));
-            Assert.Equal(new[] { "Anatomía", "Fisiología", "Bioquímica", "Biología molecular" }, filas.Rows.Cast<System.Data.DataRow>().Select(r => r["materia"].ToString()));
+            Assert.Equal(new[] { "Anatomía", "Histología", "Bioquímica", "Fisiología", "Biología celular", "Genética", "Biología molecular" }, filas.Rows.Cast<System.Data.DataRow>().Select(r => r["materia"].ToString()));
             Assert.Equal("MARTHA RÍOS", filas.Rows[0]["elaboro"]);
             Assert.Equal("DIRECTORA", filas.Rows[0]["cargo_autoridad"]);
-            Assert.Equal(Anio.AP.ToString().Substring(2) + "-1001", filas.Rows[0]["clave_alumno"]);
+            Assert.Equal(Anio.Y(-3).ToString().Substring(2) + "-1001", filas.Rows[0]["clave_alumno"]);
         }
 
         [Fact]

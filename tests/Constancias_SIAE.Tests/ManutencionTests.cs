@@ -30,10 +30,10 @@ namespace Constancias_SIAE.Tests
             Assert.Equal("alumna", report.P("@alumno"));
             Assert.Equal("general", report.P("@CICLO_ANTERIOR_LETRA_O_GENERAL"));
             Assert.Equal("8.5 (OCHO.50)", report.P("@PROMEDIO_ANTERIOR_O_GENERAL"));
-            Assert.Equal("Tercer", report.P("@SEMESTRE_ACTUAL_LETRA"));
-            Assert.Equal("TERCERO", report.P("@DESCRIPCION_CICLO_ESCOLAR_ACTUAL"));
+            Assert.Equal("Cuarto", report.P("@SEMESTRE_ACTUAL_LETRA"));
+            Assert.Equal("CUARTO", report.P("@DESCRIPCION_CICLO_ESCOLAR_ACTUAL"));
             Assert.Equal("Semestre", report.P("@SEMESTRES"));
-            Assert.Equal("PRIMERO y SEGUNDO", report.P("@DESCRIPCION_CICLO_ESCOLAR_ANTERIOR"));
+            Assert.Equal("SEGUNDO y TERCERO", report.P("@DESCRIPCION_CICLO_ESCOLAR_ANTERIOR"));
             Assert.Equal("FM/" + System.DateTime.Today.Year + "/0001", report.P("@folio"));
             Assert.Equal(Anio.AP + "-" + Anio.A0, report.P("@clave_ciclo_escolar", "ListaInscritas.rpt"));
             Assert.Equal("S2", report.P("@periodo", "ListaInscritas.rpt - 01"));
