@@ -7,11 +7,12 @@ export LANG=es_MX.UTF-8 MONO_IOMAP=all
 dotnet build tests/Constancias_SIAE.Tests/Constancias_SIAE.Tests.csproj -nologo -v q || exit 1
 dotnet build stubs/SqlServer/SqlServer.csproj -c Release -nologo -v q || exit 1
 # The test data follows today's date. {A0} is the first year of the current school year (it starts
-# in August), {A1}, {A2} the next ones, {AP}, {A-2}...{A-6} the ones before. {C0} and {P0} are the
-# current regular period's cycle key and code (S1 from August, S2 from January), {C-1} {P-1} the one
-# before, and so on.
-a0=$(date +%Y); [ "$(date +%-m)" -lt 8 ] && a0=$((a0 - 1))
-k0=$((2 * a0)); [ "$(date +%-m)" -lt 8 ] && k0=$((k0 + 1))
+# on 15 August), {A1}, {A2} the next ones, {AP}, {A-2}...{A-6} the ones before. {C0} and {P0} are the
+# current regular period's cycle key and code (S1 from 15 August, S2 from 15 January), {C-1} {P-1}
+# the one before, and so on.
+md=$(date +%m%d)
+a0=$(date +%Y); [ "$md" \< 0815 ] && a0=$((a0 - 1))
+k0=$((2 * a0)); [ "$md" \< 0815 ] && [ ! "$md" \< 0115 ] && k0=$((k0 + 1))
 tokens=(-e "s/{A0}/$a0/g" -e "s/{A1}/$((a0 + 1))/g" -e "s/{A2}/$((a0 + 2))/g" -e "s/{AP}/$((a0 - 1))/g")
 for n in 2 3 4 5 6; do tokens+=(-e "s/{A-$n}/$((a0 - n))/g"); done
 for n in -10 -9 -8 -7 -6 -5 -4 -3 -2 -1 0 1; do

@@ -44,7 +44,7 @@ namespace Constancias_SIAE.Tests
             Assert.Equal(" un promedio del TERCERO AÑO DE 8.5 (OCHO PUNTO CINCUENTA)", report.P("@PROMEDIO1"));
             Assert.Equal(" y ocupa el 1° (PRIMERO) lugar de una generación de 1 (UNO) alumnos", report.P("@PROMEDIO5"));
             Assert.Equal("matutino de: Lunes, Miércoles y Viernes de 08:00 a 10:00 hrs. y Martes y Jueves de 10:00 a 12:00 hrs.", report.P("@HORARIO_ALUMNO"));
-            Assert.Equal("del 11 de Diciembre del " + Anio.A0 + " al 06 de Enero del " + Anio.A1, report.P("@VACACIONES1"));
+            Assert.Equal("del 11 de Diciembre del " + Anio.A0 + " al 14 de Enero del " + Anio.A1, report.P("@VACACIONES1"));
         }
 
         [Fact]
@@ -79,7 +79,8 @@ namespace Constancias_SIAE.Tests
             Assert.EndsWith("ConstanciaTesis_Especiales.rpt", report.FileName);
             Assert.Equal("DR. LUIS MORA", report.P("@NOMBRE_ASESOR"));
             Assert.Equal("Estudio de caso", report.P("@NOMBRE_TESIS"));
-            Assert.Equal((Anio.P(-3) == "S1" ? "Agosto del " + Anio.Y(-3) : "Enero del " + (Anio.Y(-3) + 1)) + " a " + (Anio.P(-1) == "S1" ? "Diciembre del " + Anio.Y(-1) : "Julio del " + (Anio.Y(-1) + 1)), report.P("@FECHAS_ESTUDIOS"));
+            Assert.Equal((Anio.P(-3) == "S1" ? "Agosto" : "Enero") + " del " + (Anio.Y(-3) + (Anio.P(-3) == "S1" ? 0 : 1)) + " a "
+                + (Anio.P(-1) == "S1" ? "Enero" : "Agosto") + " del " + (Anio.Y(-1) + 1), report.P("@FECHAS_ESTUDIOS"));
             Assert.Contains(" del mes de " + DateTime.Today.ToString("MMMM", new System.Globalization.CultureInfo("es-MX")) + " del año dos mil ", report.P("@FECHA_ACTUAL").ToString());
         }
 
