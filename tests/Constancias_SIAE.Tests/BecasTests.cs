@@ -7,6 +7,17 @@ namespace Constancias_SIAE.Tests
     public class BecasTests
     {
         static readonly Func<System.Windows.Forms.Form, bool> Recibo = Ui.Responde("FormNoRecibo", ("textBoxNUMERO_RECIBO", "R-123"));
+        static readonly System.Globalization.CultureInfo Es = new System.Globalization.CultureInfo("es-MX");
+
+        /// <summary>Today as "05 de Marzo del 2024".</summary>
+        static readonly string HoyMedia = DateTime.Today.ToString("dd") + " de " + Es.TextInfo.ToTitleCase(DateTime.Today.ToString("MMMM", Es)) + " del " + DateTime.Today.Year;
+
+        /// <summary>Today in words, as the certificates write it: "lunes, catorce de diciembre del dos mil ...".</summary>
+        static void HoyEnPalabras(object fecha)
+        {
+            Assert.StartsWith(DateTime.Today.ToString("dddd", Es) + ", ", fecha.ToString());
+            Assert.Contains(" de " + DateTime.Today.ToString("MMMM", Es) + " del dos mil ", fecha.ToString());
+        }
 
         [Fact]
         public void BuenaConducta_FromTheStart()
@@ -22,6 +33,7 @@ namespace Constancias_SIAE.Tests
             Assert.Equal("LA QUE SUSCRIBE", report.P("@GENERO_EL_QUE_SUSCRIBE"));
             Assert.Equal("DRA. ROSA ELENA MARTÍNEZ SOTO", report.P("@NOMBRE_AUTORIDAD1"));
             Assert.Equal("La Srita.", report.P("@GENERO_EL_SENOR"));
+            HoyEnPalabras(report.P("@FECHA_ACTUAL"));
         }
     
         [Fact]
@@ -39,6 +51,9 @@ namespace Constancias_SIAE.Tests
             Assert.Equal(Anio.P(0) == "S1" ? "AGOSTO - DICIEMBRE " + Anio.Y(0) : "ENERO - JUNIO " + (Anio.Y(0) + 1), report.P("@PERIODO_ACT"));
             Assert.Equal("15%", report.P("@PORCENTAJE_AVANCE"));
             Assert.Equal(1001L, report.P("@CLAVE_UNICA"));
+            Assert.Equal("Dra. Rosa Elena Martínez Soto", report.P("@NOMBRE_AUTORIDAD1"));
+            Assert.Equal("LA QUE SUSCRIBE", report.P("@GENERO_EL_QUE_SUSCRIBE"));
+            HoyEnPalabras(report.P("@FECHA_ACTUAL"));
             Assert.True(report.ReportDefinition.Sections["DetailSection1"].SectionFormat.EnableSuppress);
         }
 
@@ -52,6 +67,8 @@ namespace Constancias_SIAE.Tests
             Assert.EndsWith("Constancia_BecaServicioSocial.rpt", report.FileName);
             Assert.Equal("Lema " + Anio.C(0) + " " + Anio.P(0), report.P("@LEMA_SEMESTRE"));
             Assert.Equal("R-123", report.P("@NO_RECIBO"));
+            Assert.Equal("Dra. Rosa Elena Martínez Soto", report.P("@NOMBRE_AUTORIDAD1"));
+            Assert.Equal(HoyMedia, report.P("@FECHA_ACTUAL"));
         }
 
         [Fact]
@@ -66,6 +83,9 @@ namespace Constancias_SIAE.Tests
             Assert.Equal("8.5 (ocho.5)", report.P("@PROMEDIO_GENERAL"));
             Assert.Equal(Anio.C(0), report.P("@CLAVE_CICLO_ESCOLAR_ACT"));
             Assert.Equal("alumna", report.P("@GENERO_ALUMNO"));
+            Assert.Equal("Cuarto Semestre", report.P("@SEMESTRE_CURSA_ACTUAL"));
+            Assert.Equal("Dra. Rosa Elena Martínez Soto", report.P("@NOMBRE_AUTORIDAD1"));
+            Assert.Equal(HoyMedia, report.P("@FECHA_ACTUAL"));
         }
 
         [Fact]
