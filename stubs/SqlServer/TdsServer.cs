@@ -364,6 +364,7 @@ class Column
     readonly Type type;
     readonly int scale;
     readonly bool max;
+    readonly bool isText;
 
     public Column(Type type, IEnumerable<object> values)
     {
@@ -371,6 +372,7 @@ class Column
         if (type == typeof(decimal))
             scale = values.OfType<decimal>().Select(d => (int)((decimal.GetBits(d)[3] >> 16) & 0xFF)).DefaultIfEmpty(0).Max();
         max = values.OfType<object>().Any(v => v.ToString().Length > 4000);
+        isText = TypeInfo()[0] == 0xE7;
     }
 
     public byte[] TypeInfo()
@@ -387,7 +389,6 @@ class Column
 
     public byte[] Value(object v)
     {
-        bool isText = TypeInfo()[0] == 0xE7;
         if (v == null) return isText ? (max ? BitConverter.GetBytes(ulong.MaxValue) : new byte[] { 0xFF, 0xFF }) : new byte[] { 0 };
         var w = new MemoryStream();
         if (type == typeof(short)) { w.WriteByte(2); w.Write(BitConverter.GetBytes((short)v)); }
