@@ -140,6 +140,8 @@ namespace Constancias_SIAE
                 return false;
             }
 
+            //Carga el ciclo escolar actual y su lema para la
+            //Constancia de la Beca de Servicio Social
             if (!cargaDatosBase_Ciclos())
             {
                 return false;
