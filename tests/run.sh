@@ -9,7 +9,7 @@ dotnet build stubs/SqlServer/SqlServer.csproj -c Release -nologo -v q || exit 1
 bash tests/data/fill.sh || exit 1
 bash stubs/SqlServer/start.sh .run/*.sql || exit 1
 trap 'bash stubs/SqlServer/start.sh stop' EXIT
-runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+runner=$(ls "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 out=$(mktemp)
 xvfb-run -a mono "$runner" tests/Constancias_SIAE.Tests/bin/Debug/net48/Constancias_SIAE.Tests.dll -parallel none 2>&1 | tee "$out"
 rc=${PIPESTATUS[0]}
