@@ -175,9 +175,7 @@ public class TdsSession
         }
         catch (Exception ex)
         {
-            var w = new MemoryStream();
-            w.Write(Error(18456, "Login failed for user '" + user + "'. " + ex.Message, 0, 14));
-            Send(w.ToArray());
+            Send(Error(18456, "Login failed for user '" + user + "'. " + ex.Message, 0, 14));
             return false;
         }
         var r = new MemoryStream();
