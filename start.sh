@@ -5,6 +5,6 @@ set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build src/Constancias_SIAE.csproj -nologo -v q
 bash stubs/SqlServer/start.sh "$@"
-trap 'bash stubs/SqlServer/start.sh stop' EXIT
+trap "bash '$PWD/stubs/SqlServer/start.sh' stop" EXIT
 cd src/bin/Debug/net48
 LANG=es_MX.UTF-8 MONO_IOMAP=all mono Constancias_SIAE.exe
