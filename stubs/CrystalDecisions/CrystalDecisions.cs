@@ -167,13 +167,46 @@ namespace CrystalDecisions.Windows.Forms
 {
     public enum ToolPanelViewType { None, GroupTree, ParameterPanel }
 
-    /// <summary>Shows the report it is given as text: its file name and each parameter with its value.</summary>
+    /// <summary>
+    /// Shows the report it is given as text: its file name and each parameter with its value, drawn
+    /// in as many columns as it takes to show them all at once in the viewer's area.
+    /// </summary>
     public class CrystalReportViewer : Control
     {
-        readonly TextBox text = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill, BackColor = Color.White };
+        const TextFormatFlags Format = TextFormatFlags.WordBreak | TextFormatFlags.NoPrefix;
+        // The real viewer's toolbar takes this strip at the top; forms put their own buttons there.
+        const int ToolbarHeight = 30;
         object reportSource;
 
-        public CrystalReportViewer() { Controls.Add(text); }
+        public CrystalReportViewer()
+        {
+            BackColor = Color.White;
+            DoubleBuffered = true;
+            ResizeRedraw = true;
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            var lines = Text.Replace("\r\n", "\n").TrimEnd('\n').Split('\n');
+            var area = Rectangle.FromLTRB(4, ToolbarHeight, ClientSize.Width - 4, ClientSize.Height - 4);
+            var places = new List<Rectangle>();
+            for (int columns = 1; columns <= lines.Length; columns++)
+            {
+                int width = area.Width / columns, column = 0, top = area.Top;
+                places.Clear();
+                foreach (var line in lines)
+                {
+                    int height = TextRenderer.MeasureText(e.Graphics, line == "" ? " " : line, Font, new Size(width, 0), Format).Height;
+                    if (top + height > area.Bottom && top > area.Top) { column++; top = area.Top; }
+                    places.Add(new Rectangle(area.Left + column * width, top, width, height));
+                    top += height;
+                }
+                if (column < columns) break;
+            }
+            for (int i = 0; i < lines.Length; i++)
+                TextRenderer.DrawText(e.Graphics, lines[i], Font, places[i], ForeColor, Format);
+        }
 
         public int ActiveViewIndex { get; set; }
         public BorderStyle BorderStyle { get; set; }
@@ -192,7 +225,7 @@ namespace CrystalDecisions.Windows.Forms
         public object ReportSource
         {
             get { return reportSource; }
-            set { reportSource = value; text.Text = value == null ? "" : value.ToString(); }
+            set { reportSource = value; Text = value == null ? "" : value.ToString(); Invalidate(); }
         }
 
         public void Zoom(int percent) { }
