@@ -11,8 +11,8 @@ namespace Constancias_SIAE
     /// </summary>
     public static class AuditZip
     {
-        // Tu password fijo
-        public const string Password = "CHANGE_ME_AUDIT_ZIP_PASSWORD";
+        // El password de los archivos, de App.config (AuditZipPassword)
+        public static readonly string Password = System.Configuration.ConfigurationManager.AppSettings["AuditZipPassword"];
 
         // Directorios del usuario (para guardar logs/csv o lo que necesites)
         public static string GetMonthlyHistDir()
@@ -66,8 +66,8 @@ namespace Constancias_SIAE
 
             bool existed = false;
 
-            // Any failure while reading the old zip is treated as "no previous entry". The line is
-            // then written to a new CSV with its header, and that CSV replaces the entry.
+            // Any failure while reading the old zip is thrown and nothing is written, so the lines
+            // already in the entry are never replaced by a CSV holding only the new line.
             if (File.Exists(zipPath))
             {
                 try
@@ -121,7 +121,8 @@ namespace Constancias_SIAE
                 }
                 catch
                 {
-                    existed = false;
+                    TryDelete(tmpCsv);
+                    throw;
                 }
             }
 

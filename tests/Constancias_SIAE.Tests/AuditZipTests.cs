@@ -25,5 +25,24 @@ namespace Constancias_SIAE.Tests
             }
             Directory.Delete(dir, true);
         }
+
+        [Fact]
+        public void ZipAppendLine_LeavesAnArchiveItCannotReadAsItWas()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "auditzip_" + Guid.NewGuid().ToString("N"));
+            string zip = Path.Combine(dir, "audit_log.zip");
+            Directory.CreateDirectory(dir);
+            // An archive written before this installation's password was set.
+            using (ZipFile z = new ZipFile { Password = "otra", Encryption = EncryptionAlgorithm.WinZipAes256 })
+            {
+                z.AddEntry("config.csv", "fecha,accion\r\n1,CREATE\r\n");
+                z.Save(zip);
+            }
+            byte[] antes = File.ReadAllBytes(zip);
+
+            Assert.ThrowsAny<Exception>(() => AuditZip.ZipAppendLine(zip, "config.csv", "fecha,accion", "2,UPDATE"));
+            Assert.Equal(antes, File.ReadAllBytes(zip));
+            Directory.Delete(dir, true);
+        }
     }
 }
