@@ -76,8 +76,7 @@ string clave_plan_estudios, string generacion, string carrera_activa)
         }
 
         /// <summary>
-        /// Query errors are swallowed and leave an empty table. Callers cannot tell a failure apart
-        /// from "no rows".
+        /// Query errors are shown and leave an empty table, which is then read as "no rows".
         /// </summary>
         private void consultaDatos(ref System.Data.DataTable consulta, string txt_consulta, params SqlParameter[] parametros)
         {
@@ -87,8 +86,9 @@ string clave_plan_estudios, string generacion, string carrera_activa)
                 consultaAdaptador.SelectCommand.Parameters.AddRange(parametros);
                 consultaAdaptador.Fill(consulta);
             }
-            catch
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show("No se ha podido consultar la base de datos\r\n\r\n" + ex.Message, "ERROR", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 consulta = new System.Data.DataTable();
             }
         }

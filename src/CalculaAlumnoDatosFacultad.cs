@@ -82,8 +82,8 @@ namespace Constancias_SIAE
         }
 
         /// <summary>
-        /// Reads the stored certificate average and formats it. This throws when no row matches,
-        /// because Rows[0] is read without a check.
+        /// Reads the stored certificate average and formats it. With no matching row the average
+        /// is read as empty, as a row without one is.
         /// </summary>
         public String calculaPromedioGeneral()
         {
@@ -106,7 +106,7 @@ namespace Constancias_SIAE
                 parametroTexto("@generacion", GENERACION));
 
             //Pasa el recordset al campo promedio
-            _promedio = consulta2.Rows[0]["promedio_certificado"].ToString();
+            _promedio = consulta2.Rows.Count > 0 ? consulta2.Rows[0]["promedio_certificado"].ToString() : "";
 
             //Aqui le doy formato a la calificacion
             _promedio = formateaPromedio(_promedio);

@@ -180,8 +180,8 @@ namespace Constancias_SIAE
 
         /// <summary>
         /// Every query goes through here, and Fill opens and closes the connection itself. Any
-        /// exception replaces the caller's table with a new empty one. Callers therefore see a
-        /// failed query the same as one with no rows, and show their own "not found" message.
+        /// exception is shown and replaces the caller's table with a new empty one. Callers then
+        /// see the failed query as one with no rows, and show their own "not found" message.
         /// </summary>
         private void consultaDatos(ref DataTable consulta, string txt_consulta, params SqlParameter[] parametros)
         {
@@ -192,8 +192,9 @@ namespace Constancias_SIAE
                     IMP_USUARIOxCONCEPTOxPROVEEDOR.SelectCommand.Parameters.AddRange(parametros);
                 IMP_USUARIOxCONCEPTOxPROVEEDOR.Fill(consulta);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("No se ha podido consultar la base de datos\r\n\r\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 consulta = new DataTable();
             }
         }
@@ -538,10 +539,9 @@ namespace Constancias_SIAE
         {
             string fecha = "";
 
-            // DateTime.Parse reads with the thread's current culture, so the weekday matches only
-            // where that culture reads day before month. The rest of this method splits on '/' as
-            // day/month/year.
-            DayOfWeek DIA_SEMANA = DateTime.Parse(corta).DayOfWeek;
+            // The text is dd/MM/yyyy whatever the workstation's culture, and the rest of this
+            // method splits it on '/' the same way.
+            DayOfWeek DIA_SEMANA = DateTime.ParseExact(corta, "dd/MM/yyyy", CultureInfo.InvariantCulture).DayOfWeek;
             if (DIA_SEMANA == DayOfWeek.Monday)
                 fecha = "lunes, ";
             else if (DIA_SEMANA == DayOfWeek.Tuesday)
@@ -743,7 +743,7 @@ namespace Constancias_SIAE
                 new SqlParameter("@primera", (object)PRIMERA ?? DBNull.Value),
                 new SqlParameter("@segunda", SEGUNDA));
 
-            DataRow[] AUTORIDADES = DT_CONSULTA_DATOS.Select("id_autoridad_cargo = " + PRIMERA + " ");
+            DataRow[] AUTORIDADES = DT_CONSULTA_DATOS.Columns.Contains("id_autoridad_cargo") ? DT_CONSULTA_DATOS.Select("id_autoridad_cargo = " + PRIMERA + " ") : new DataRow[0];
             if (AUTORIDADES.Length > 0)
             {
                 this.CARGO_AUTORIDAD1 = AUTORIDADES[0]["nombre_autoridad_cargo"].ToString().Trim().ToUpper();
@@ -776,7 +776,7 @@ namespace Constancias_SIAE
                 DataTable DT_TEMP = new DataTable();
                 this.consultaDatos(ref DT_TEMP, "SELECT nombre_autoridad_cargo FROM dbo.AutoridadesCargos WHERE(id_autoridad_cargo = @id_autoridad_cargo)", new SqlParameter("@id_autoridad_cargo", (object)PRIMERA ?? DBNull.Value));
 
-                MessageBox.Show("No se encontró la información del " + DT_TEMP.Rows[0]["nombre_autoridad_cargo"].ToString() + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("No se encontró la información del " + (DT_TEMP.Rows.Count > 0 ? DT_TEMP.Rows[0]["nombre_autoridad_cargo"].ToString() : "cargo " + PRIMERA) + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 
@@ -806,7 +806,7 @@ namespace Constancias_SIAE
                     DataTable DT_TEMP = new DataTable();
                     this.consultaDatos(ref DT_TEMP, "SELECT nombre_autoridad_cargo FROM dbo.AutoridadesCargos WHERE(id_autoridad_cargo = @id_autoridad_cargo)", new SqlParameter("@id_autoridad_cargo", SEGUNDA));
 
-                    MessageBox.Show("No se encontró la información del " + DT_TEMP.Rows[0]["nombre_autoridad_cargo"].ToString() + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show("No se encontró la información del " + (DT_TEMP.Rows.Count > 0 ? DT_TEMP.Rows[0]["nombre_autoridad_cargo"].ToString() : "cargo " + SEGUNDA) + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
             }
@@ -828,9 +828,10 @@ namespace Constancias_SIAE
         private void reporte()
         {
             CrystalDecisions.CrystalReports.Engine.ReportDocument REPORTE = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
-            // The .rpt is looked up in the process's current directory, which is not necessarily
-            // the executable's folder.
-            REPORTE.Load(Directory.GetCurrentDirectory() + @"\Constancia_BecaMovilidad.rpt");
+            // The engine's job for this document is released when the form closes.
+            FormClosed += (emisor, args) => { REPORTE.Close(); REPORTE.Dispose(); };
+            // The .rpt file is looked up beside the executable, whatever the working directory.
+            REPORTE.Load(Application.StartupPath + @"\Constancia_BecaMovilidad.rpt");
             CrystalDbCambio.ApplyLogonFromConnectionString(REPORTE, this.CADENA_CONEXION, "dbo", true);
 
             REPORTE.SetParameterValue("@ID_DEPENDENCIA", this.ID_DEPENDENCIA);

@@ -211,7 +211,7 @@ namespace Constancias_SIAE
             // The first signer is required. If no current assignment matches, the cargo name is
             // looked up only so the error message can name it, and the certificate is not
             // produced.
-            DataRow[] filas = consulta.Select("id_autoridad_cargo = " + ID_AUTORIDAD_uno + " ");
+            DataRow[] filas = consulta.Columns.Contains("id_autoridad_cargo") ? consulta.Select("id_autoridad_cargo = " + ID_AUTORIDAD_uno + " ") : new DataRow[0];
             if (filas.Length != 0)
             {
                 this.CARGO_AUTORIDAD1 = filas[0]["nombre_autoridad_cargo"].ToString().Trim().ToUpper();
@@ -241,7 +241,7 @@ namespace Constancias_SIAE
                 DataTable tabla_ahuevo = new DataTable();
                 consultaDatos(ref tabla_ahuevo, "SELECT nombre_autoridad_cargo FROM dbo.AutoridadesCargos " +
                     "WHERE(id_autoridad_cargo = " + ID_AUTORIDAD_uno + ")");
-                MessageBox.Show("No se encontró la información del " + tabla_ahuevo.Rows[0]["nombre_autoridad_cargo"].ToString()
+                MessageBox.Show("No se encontró la información del " + (tabla_ahuevo.Rows.Count > 0 ? tabla_ahuevo.Rows[0]["nombre_autoridad_cargo"].ToString() : "cargo " + ID_AUTORIDAD_uno)
                     + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -276,7 +276,7 @@ namespace Constancias_SIAE
                     DataTable tabla_ahuevo = new DataTable();
                     consultaDatos(ref tabla_ahuevo, "SELECT nombre_autoridad_cargo FROM dbo.AutoridadesCargos " +
                                          "WHERE(id_autoridad_cargo = " + ID_AUTORIDAD_dos + ")");
-                    MessageBox.Show("No se encontró la información del " + tabla_ahuevo.Rows[0]["nombre_autoridad_cargo"].ToString()
+                    MessageBox.Show("No se encontró la información del " + (tabla_ahuevo.Rows.Count > 0 ? tabla_ahuevo.Rows[0]["nombre_autoridad_cargo"].ToString() : "cargo " + ID_AUTORIDAD_dos)
                         + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
@@ -316,9 +316,10 @@ namespace Constancias_SIAE
         private void reporte()
         {
             ReportDocument reporteActual = new ReportDocument();
-            // The .rpt file is read from the process's current directory, so launching from
-            // another working directory fails to find it.
-            reporteActual.Load(Directory.GetCurrentDirectory() + "\\Constancia_BecaServicioSocial.rpt");
+            // The engine's job for this document is released when the form closes.
+            FormClosed += (emisor, args) => { reporteActual.Close(); reporteActual.Dispose(); };
+            // The .rpt file is looked up beside the executable, whatever the working directory.
+            reporteActual.Load(Application.StartupPath + "\\Constancia_BecaServicioSocial.rpt");
             // Points the report's own database logon at the same connection string the queries
             // use.
             CrystalDbCambio.ApplyLogonFromConnectionString(reporteActual, CADENA_CONEXION, "dbo", true);
@@ -499,14 +500,15 @@ namespace Constancias_SIAE
         {
             try
             {
-                // Every exception (connection, syntax, timeout) is swallowed and replaced by an
-                // empty table. Callers therefore see a failed query the same way as "no rows". The
-                // ref parameter swaps out the caller's table in that case.
+                // Every exception (connection, syntax, timeout) is shown and replaced by an empty
+                // table. Callers then see the failed query as "no rows". The ref parameter swaps
+                // out the caller's table in that case.
                 SqlDataAdapter objAdapter = new SqlDataAdapter(txt_consulta, CADENA_CONEXION);
                 objAdapter.Fill(consulta);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("No se ha podido consultar la base de datos\r\n\r\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 consulta = new DataTable();
             }
         }

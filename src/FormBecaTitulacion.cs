@@ -394,7 +394,7 @@ namespace Constancias_SIAE
                           new SqlParameter("@posterior", posterior));
             // Both signers come from the one query above; here the rows are split by position id
             // using a DataTable filter expression built from the id text.
-            DataRow[] filas_unica = datos_por_id.Select("id_autoridad_cargo = " + estudiantes + " ");
+            DataRow[] filas_unica = datos_por_id.Columns.Contains("id_autoridad_cargo") ? datos_por_id.Select("id_autoridad_cargo = " + estudiantes + " ") : new DataRow[0];
             if (filas_unica.Length > 0)
             {
                 // Se tienen autoridad para Constancias de las que Firma Estudiantes.
@@ -425,7 +425,7 @@ namespace Constancias_SIAE
                               new SqlParameter("@id_autoridad_cargo", estudiantes));
                 // The error names the missing position by looking up its catalog name. The method
                 // then returns false and the form closes.
-                MessageBox.Show("No se encontró la información del " + cargo_vacio.Rows[0]["nombre_autoridad_cargo"].ToString() + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("No se encontró la información del " + (cargo_vacio.Rows.Count > 0 ? cargo_vacio.Rows[0]["nombre_autoridad_cargo"].ToString() : "cargo " + estudiantes) + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             // Obtengo datos de posterior solo si es diferente de 0.
@@ -451,7 +451,7 @@ namespace Constancias_SIAE
                     DataTable cargo_vacio = new DataTable();
                     consultaDatos(ref cargo_vacio, "SELECT nombre_autoridad_cargo FROM dbo.AutoridadesCargos WHERE(id_autoridad_cargo = @id_autoridad_cargo)",
                                   new SqlParameter("@id_autoridad_cargo", posterior));
-                    MessageBox.Show("No se encontró la información del " + cargo_vacio.Rows[0]["nombre_autoridad_cargo"].ToString() + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show("No se encontró la información del " + (cargo_vacio.Rows.Count > 0 ? cargo_vacio.Rows[0]["nombre_autoridad_cargo"].ToString() : "cargo " + posterior) + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
             }
@@ -627,18 +627,19 @@ namespace Constancias_SIAE
             // Consulta datos con el texto pasado y los pone en el datable consulta.
             try
             {
-                // Any failure, including a bad connection string or query, is swallowed and the
-                // caller receives a new empty table, which is why the parameter is passed by ref.
-                // Callers therefore cannot tell an error from a query with no rows. Each
+                // Any failure, including a bad connection string or query, is shown and the caller
+                // receives a new empty table, which is why the parameter is passed by ref. Callers
+                // then read the failed query as one with no rows. Each
                 // SqlParameter is attached to this command, so callers create new ones for every
                 // call.
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(txt_consulta, CADENA_CONEXION);
                 dataAdapter.SelectCommand.Parameters.AddRange(parametros);
                 dataAdapter.Fill(consulta);
             }
-            catch
+            catch (Exception ex)
             {
                 // No se pudo ir a la base de datos.
+                MessageBox.Show("No se ha podido consultar la base de datos\r\n\r\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 consulta = new DataTable();
             }
         }
@@ -647,9 +648,10 @@ namespace Constancias_SIAE
         {
             // Prepara, configura e inicializa el reporte a trabajar.
             ReportDocument crystalReport = new ReportDocument();
-            // The .rpt file is resolved against the process working directory, which is not
-            // necessarily the executable's folder.
-            crystalReport.Load(Directory.GetCurrentDirectory() + "\\Constancia_BecaTitulacion.rpt");
+            // The engine's job for this document is released when the form closes.
+            FormClosed += (emisor, args) => { crystalReport.Close(); crystalReport.Dispose(); };
+            // The .rpt file is looked up beside the executable, whatever the working directory.
+            crystalReport.Load(Application.StartupPath + "\\Constancia_BecaTitulacion.rpt");
             CrystalDbCambio.ApplyLogonFromConnectionString(crystalReport, CADENA_CONEXION, "dbo", true);
             // Asigno los datos al reporte.
             crystalReport.SetParameterValue("@ID_DEPENDENCIA", ID_DEPENDENCIA);

@@ -233,9 +233,8 @@ namespace Constancias_SIAE
         private string formateaFecha_Larga(string corta)
         {
             string longFecha = "";
-            // DateTime.Parse reads with the thread culture, so the dd/mm/yyyy text parses as
-            // intended only where that culture puts the day first.
-            DayOfWeek Dia = System.DateTime.Parse(corta).DayOfWeek;
+            // The text is dd/MM/yyyy whatever the workstation's culture.
+            DayOfWeek Dia = System.DateTime.ParseExact(corta, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).DayOfWeek;
             if (Dia == System.DayOfWeek.Monday)
                 longFecha = "lunes, ";
             else if (Dia == System.DayOfWeek.Tuesday)
@@ -472,10 +471,11 @@ namespace Constancias_SIAE
         private void reporte()
         {
             CrystalDecisions.CrystalReports.Engine.ReportDocument cryRpt = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+            // The engine's job for this document is released when the form closes.
+            FormClosed += (emisor, args) => { cryRpt.Close(); cryRpt.Dispose(); };
 
-            // The .rpt file is looked up in the process's current directory, which must hold it at
-            // run time.
-            cryRpt.Load(Directory.GetCurrentDirectory() + "\\Constancia_BuenaConducta.rpt");
+            // The .rpt file is looked up beside the executable, whatever the working directory.
+            cryRpt.Load(Application.StartupPath + "\\Constancia_BuenaConducta.rpt");
             CrystalDbCambio.ApplyLogonFromConnectionString(cryRpt, CADENA_CONEXION, "dbo", true);
 
             // Exactly one signature block is printed. CARGO_AUTORIDAD2 keeps its single-space
@@ -518,8 +518,8 @@ namespace Constancias_SIAE
         }
 
         /// <summary>
-        /// Any exception leaves an empty table, so callers cannot tell a failed query from one with
-        /// no rows. The parameter is ref because the catch replaces the table.
+        /// Any exception is shown and leaves an empty table, which callers read as no rows. The
+        /// parameter is ref because the catch replaces the table.
         /// </summary>
         private void consultaDatos(ref DataTable consulta, string txt_consulta, params SqlParameter[] parametros)
         {
@@ -530,8 +530,9 @@ namespace Constancias_SIAE
                     adaptador.SelectCommand.Parameters.AddRange(parametros);
                 adaptador.Fill(consulta);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("No se ha podido consultar la base de datos\r\n\r\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 consulta = new DataTable();
                 return;
             }
@@ -564,13 +565,13 @@ namespace Constancias_SIAE
                           new SqlParameter("@id_ninguno", id_ninguno));
 
             // The DataTable filter is built by concatenation, so id_director must be numeric text.
-            DataRow[] dr_AUT = consulta.Select("id_autoridad_cargo = " + id_director + " ");
+            DataRow[] dr_AUT = consulta.Columns.Contains("id_autoridad_cargo") ? consulta.Select("id_autoridad_cargo = " + id_director + " ") : new DataRow[0];
             if (dr_AUT.Length <= 0)
             {
                 DataTable cargo = new DataTable();
                 consultaDatos(ref cargo, "SELECT nombre_autoridad_cargo FROM dbo.AutoridadesCargos WHERE(id_autoridad_cargo = @id_autoridad_cargo)",
                               new SqlParameter("@id_autoridad_cargo", id_director));
-                MessageBox.Show("No se encontró la información del " + cargo.Rows[0]["nombre_autoridad_cargo"].ToString() + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("No se encontró la información del " + (cargo.Rows.Count > 0 ? cargo.Rows[0]["nombre_autoridad_cargo"].ToString() : "cargo " + id_director) + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             CARGO_AUTORIDAD1 = dr_AUT[0]["nombre_autoridad_cargo"].ToString().Trim().ToUpper();
@@ -604,7 +605,7 @@ namespace Constancias_SIAE
                     DataTable cargo2 = new DataTable();
                     consultaDatos(ref cargo2, "SELECT nombre_autoridad_cargo FROM dbo.AutoridadesCargos WHERE(id_autoridad_cargo = @id_autoridad_cargo)",
                                   new SqlParameter("@id_autoridad_cargo", id_ninguno));
-                    MessageBox.Show("No se encontró la información del " + cargo2.Rows[0]["nombre_autoridad_cargo"].ToString() + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show("No se encontró la información del " + (cargo2.Rows.Count > 0 ? cargo2.Rows[0]["nombre_autoridad_cargo"].ToString() : "cargo " + id_ninguno) + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
                 CARGO_AUTORIDAD2 = dr_AUT2[0]["nombre_autoridad_cargo"].ToString().Trim().ToUpper();

@@ -79,8 +79,9 @@ namespace Constancias_SIAE
                 SqlDataAdapter adapter = new SqlDataAdapter(txt_consulta, this.CADENA_CONEXION);
                 adapter.Fill(consulta);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("No se ha podido consultar la base de datos\r\n\r\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 consulta = new DataTable();
             }
         }
@@ -92,9 +93,10 @@ namespace Constancias_SIAE
         {
             #region CARGA DE CONSTANCIA E INSERCION PARAMETROS
             ReportDocument reportDocument = new ReportDocument();
-            // The template is read from the process's current directory, not necessarily from the
-            // executable's folder.
-            reportDocument.Load(Directory.GetCurrentDirectory() + @"\CertificadoEstudiosPosgrado.rpt");
+            // The engine's job for this document is released when the form closes.
+            FormClosed += (emisor, args) => { reportDocument.Close(); reportDocument.Dispose(); };
+            // The .rpt file is looked up beside the executable, whatever the working directory.
+            reportDocument.Load(Application.StartupPath + @"\CertificadoEstudiosPosgrado.rpt");
 
             CrystalDbCambio.ApplyLogonFromConnectionString(reportDocument, this.CADENA_CONEXION, "dbo", true);
 
@@ -124,17 +126,22 @@ namespace Constancias_SIAE
                     reportDocument.SetParameterValue("@CURP", "ESCRIBE AQUÍ LA CURP");
 
                 DataTable nuevo_grado_adquirido = this.cERTPOSGRADO_NuevoGradoAdquiridoTableAdapter.GetData(CLAVE_UNICA, CLAVE_CARRERA);
-                // Without a degree row, everything from the degree description to the authorities
-                // is skipped and those report parameters stay unset. The faculty name and field
-                // shifts still run.
-                if (nuevo_grado_adquirido.Rows.Count > 0)
+                // Without a degree row the user sees a message and the form closes, as it does
+                // without an authority.
+                if (nuevo_grado_adquirido.Rows.Count == 0)
+                {
+                    MessageBox.Show("No se ha encontrado el grado que cursa el alumno.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    Close();
+                    return;
+                }
+                else
                 {
                     reportDocument.SetParameterValue("@DESCRIPCION_GRADO", nuevo_grado_adquirido.Rows[0]["nombre"].ToString().Trim().ToUpper());
                     reportDocument.SetParameterValue("@DESCRIPCION_ESTUDIO", formateaDescEstudio(nuevo_grado_adquirido.Rows[0]["nombre"].ToString().Trim().ToUpper()));
 
                     DataTable licenciatura_alumno = this.cERTPOSGRADO_DatosLicenciaturaTableAdapter.GetData(CLAVE_UNICA);
-                    // Without a bachelor row, neither @NOMBRE_LICENCIATURA nor
-                    // @NUM_CEDULA_PROFESIONAL is set.
+                    // Without a bachelor row, @NOMBRE_LICENCIATURA and @NUM_CEDULA_PROFESIONAL print
+                    // what to fill in by hand.
                     if (licenciatura_alumno.Rows.Count > 0)
                     {
                         // Only "F" selects the feminine title. Any other value, including empty,
@@ -153,6 +160,11 @@ namespace Constancias_SIAE
                         }
                         else
                             reportDocument.SetParameterValue("@NUM_CEDULA_PROFESIONAL", "ESCRIBE AQUÍ EL NÚMERO DE LA CÉDULA PROFESIONAL");
+                    }
+                    else
+                    {
+                        reportDocument.SetParameterValue("@NOMBRE_LICENCIATURA", "ESCRIBE AQUÍ LA LICENCIATURA");
+                        reportDocument.SetParameterValue("@NUM_CEDULA_PROFESIONAL", "ESCRIBE AQUÍ EL NÚMERO DE LA CÉDULA PROFESIONAL");
                     }
 
                     DataTable ciclos_escolares = this.cERTPOSGRADO_CiclosEscolaresTableAdapter.GetData(CLAVE_UNICA, CLAVE_CARRERA, CLAVE_PLAN_ESTUDIOS);

@@ -148,7 +148,7 @@ namespace Constancias_SIAE
             DataTable consulta_facultad = new DataTable();
             this.consultaDatos(ref consulta_facultad, txt_consulta,
                 new SqlParameter("@id_dependencia", (object)this.PARAMETROS.ID_DEPENDENCIA ?? ""));
-            this.R_LEMA = consulta_facultad.Rows[0]["lema_facultad"].ToString().Trim();
+            this.R_LEMA = consulta_facultad.Rows.Count > 0 ? consulta_facultad.Rows[0]["lema_facultad"].ToString().Trim() : "";
 
             txt_consulta = " SELECT semestre_actual, promedio, ordenxgeneracion " +
                                         " FROM dbo.AlumnosDatosFacultad " +
@@ -160,10 +160,11 @@ namespace Constancias_SIAE
                 new SqlParameter("@clave_plan_estudios", this.PARAMETROS.CLAVE_PLAN_ESTUDIOS),
                 new SqlParameter("@generacion", (object)this.PARAMETROS.GENERACION));
 
-            // A zero semester only warns and continues; the ordinal then comes out empty.
-            int SEMESTRE_ACTUAL = Convert.ToInt32(consulta.Rows[0]["semestre_actual"].ToString());
+            // A zero or negative semester, or no row, only warns and continues; the ordinal then
+            // comes out empty.
+            int SEMESTRE_ACTUAL = consulta.Rows.Count > 0 ? Convert.ToInt32(consulta.Rows[0]["semestre_actual"].ToString()) : 0;
             if (!(SEMESTRE_ACTUAL > 0)) MessageBox.Show("No se ha podido determinar si el cálculo del SEMESTRE ACTUAL del alumno es correcto. Favor de revisar.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            this.R_ANO_CURSANDO = this.numerosOrdinales(SEMESTRE_ACTUAL).ToUpper();
+            this.R_ANO_CURSANDO = this.numerosOrdinales(Math.Max(SEMESTRE_ACTUAL, 0)).ToUpper();
 
             // An empty answer from the dialog falls back to the Windows account's directory entry.
             FormQuienElaboro fqe = new FormQuienElaboro();
@@ -261,6 +262,7 @@ namespace Constancias_SIAE
                 result = null;
             }
 
+            searcher1.Dispose();
             if (result != null)
             {
                 try
@@ -314,7 +316,7 @@ namespace Constancias_SIAE
                 DataTable cargo = new DataTable();
                 this.consultaDatos(ref cargo, "SELECT nombre_autoridad_cargo FROM dbo.AutoridadesCargos WHERE(id_autoridad_cargo = @id_autoridad_cargo)",
                     new SqlParameter("@id_autoridad_cargo", (object)ID_AUTORIDAD_CARGO_QUE_FIRMA ?? ""));
-                MessageBox.Show("No se encontró la información del " + cargo.Rows[0]["nombre_autoridad_cargo"].ToString() + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("No se encontró la información del " + (cargo.Rows.Count > 0 ? cargo.Rows[0]["nombre_autoridad_cargo"].ToString() : "cargo " + ID_AUTORIDAD_CARGO_QUE_FIRMA) + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else if (consulta.Rows[0]["sexo"].ToString() == "Z")
             {
@@ -341,9 +343,8 @@ namespace Constancias_SIAE
         }
 
         /// <summary>
-        /// Any exception is swallowed and the table is replaced with an empty one, which is why it
-        /// is passed by ref. Callers that check Rows.Count treat a failed query the same as no
-        /// data.
+        /// Any exception is shown and the table is replaced with an empty one, which is why it is
+        /// passed by ref. Callers that check Rows.Count then treat the failed query as no data.
         /// </summary>
         private void consultaDatos(ref DataTable consulta, string txt_consulta, params SqlParameter[] parametros)
         {
@@ -353,8 +354,9 @@ namespace Constancias_SIAE
                 adapter.SelectCommand.Parameters.AddRange(parametros);
                 adapter.Fill(consulta);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("No se ha podido consultar la base de datos\r\n\r\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 consulta = new DataTable();
             }
         }
@@ -473,9 +475,10 @@ namespace Constancias_SIAE
         private void reporte()
         {
             CrystalDecisions.CrystalReports.Engine.ReportDocument reporte = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
-            // The report file is looked up in the process's current directory, not the
-            // executable's.
-            reporte.Load(Directory.GetCurrentDirectory() + "\\ConstanciaDescVac_Especiales.rpt");
+            // The engine's job for this document is released when the form closes.
+            FormClosed += (emisor, args) => { reporte.Close(); reporte.Dispose(); };
+            // The .rpt file is looked up beside the executable, whatever the working directory.
+            reporte.Load(Application.StartupPath + "\\ConstanciaDescVac_Especiales.rpt");
             CrystalDbCambio.ApplyLogonFromConnectionString(reporte, this.PARAMETROS.CADENA_CONEXION, "dbo", true);
 
             // Each name must match a parameter defined in the report file.

@@ -218,7 +218,7 @@ namespace Constancias_SIAE
                 MessageBox.Show("No se ha podido determinar si el cálculo del SEMESTRE ACTUAL del alumno es correcto. Favor de revisar.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             // semestre_actual 6 gives "(SEXTO AÑO)".
-            R_ANO_CURSANDO = "(" + numerosOrdinales(semestre).ToUpper() + " AÑO)";
+            R_ANO_CURSANDO = "(" + numerosOrdinales(Math.Max(semestre, 0)).ToUpper() + " AÑO)";
 
             query = " SELECT " +
                         "   COUNT(*) AS N " +
@@ -287,7 +287,7 @@ namespace Constancias_SIAE
             DataTable Rs2 = new DataTable();
             consultaDatos(ref Rs2, query, new SqlParameter("@id_dependencia", PARAMETROS.ID_DEPENDENCIA));
 
-            R_LEMA = Rs2.Rows[0]["lema_facultad"].ToString().Trim();
+            R_LEMA = Rs2.Rows.Count > 0 ? Rs2.Rows[0]["lema_facultad"].ToString().Trim() : "";
 
             // Replaces the server date string with its words, so this must run after
             // calculaCiclosEscolares and before reporte.
@@ -376,6 +376,7 @@ namespace Constancias_SIAE
                 sResult = null;
             }
 
+            search.Dispose();
             if (sResult != null)
             {
                 try
@@ -460,7 +461,7 @@ namespace Constancias_SIAE
 
         /// <summary>
         /// Non-numeric text yields "". Cents are rounded to two places and read as a whole number
-        /// after "PUNTO", and a zero fraction adds nothing.
+        /// after "PUNTO", with "CERO" before a single digit, and a zero fraction adds nothing.
         /// </summary>
         public string enletras(string num)
         {
@@ -485,7 +486,7 @@ namespace Constancias_SIAE
 
             if (decimales > 0)
             {
-                cents = " PUNTO " + aTexto(Convert.ToDouble(decimales));
+                cents = " PUNTO " + (decimales < 10 ? "CERO " : "") + aTexto(Convert.ToDouble(decimales));
             }
 
             res = aTexto(Convert.ToDouble(entero)) + cents;
@@ -827,7 +828,7 @@ namespace Constancias_SIAE
             {
                 DataTable AUTORIDADES = new DataTable();
                 consultaDatos(ref AUTORIDADES, "SELECT nombre_autoridad_cargo FROM dbo.AutoridadesCargos WHERE(id_autoridad_cargo = @id_autoridad)", new SqlParameter("@id_autoridad", ID_AUTORIDAD));
-                MessageBox.Show("No se encontró la información del " + AUTORIDADES.Rows[0]["nombre_autoridad_cargo"].ToString() + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("No se encontró la información del " + (AUTORIDADES.Rows.Count > 0 ? AUTORIDADES.Rows[0]["nombre_autoridad_cargo"].ToString() : "cargo " + ID_AUTORIDAD) + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else if (res.Rows[0]["sexo"].ToString() == "Z")
             {
@@ -921,11 +922,11 @@ namespace Constancias_SIAE
                 // day is then swapped for " y ". "AC de 07:00-13:00 hrs." ends as "Lunes y
                 // Miércoles de 07:00 a 13:00 hrs.".
                 string aux = todos[i]. 
-                    Replace("ABC", "A-C").
-                    Replace("ABCD", "A-D").Replace("ABCDE", "A-E").
-                    Replace("ABCDEF", "A-F").Replace("BCD", "B-D").
-                    Replace("BCDE", "B-E").Replace("BCDEF", "B-F").
-                    Replace("CDE", "C-E").Replace("CDEF", "C-F").
+                    Replace("ABCDEF", "A-F").
+                    Replace("ABCDE", "A-E").Replace("ABCD", "A-D").
+                    Replace("ABC", "A-C").Replace("BCDEF", "B-F").
+                    Replace("BCDE", "B-E").Replace("BCD", "B-D").
+                    Replace("CDEF", "C-F").Replace("CDE", "C-E").
                     Replace("DEF", "D-F").Replace("AB", "A, B").
                     Replace("AC", "A, C").Replace("AD", "A, D").
                     Replace("AE", "A, E").Replace("AF", "A, F").
@@ -933,7 +934,7 @@ namespace Constancias_SIAE
                     Replace("BE", "B, E").Replace("BF", "B, F").
                     Replace("CD", "C, D").Replace("CE", "C, E").
                     Replace("CF", "C, F").Replace("DE", "D, E").
-                    Replace("DF", "D, F").Replace("DF", "E, F").
+                    Replace("DF", "D, F").Replace("EF", "E, F").
                     Replace("A", "Lunes").Replace("B", "Martes").
                     Replace("C", "Miércoles").Replace("D", "Jueves").
                     Replace("E", "Viernes").Replace("F", "Sábado").
@@ -976,7 +977,7 @@ namespace Constancias_SIAE
                     // Alternates between looking for the start of a busy run (true) and its end
                     // (false), and stores the end hour at the run's start slot. Slots 0-5 busy and
                     // slot 6 free store 13 at [0, day], that is 07:00-13:00. A run still open at
-                    // slot 14 gets no entry.
+                    // slot 14 ends at 22:00, after the loop.
                     if (G_HORARIO_ALUMNO[i, j] == check)
                     {
                         if (check)
@@ -987,6 +988,8 @@ namespace Constancias_SIAE
                         check = !check;
                     }
                 }
+                if (!check)
+                    G_TABLA_SALIDAS[ini, i] = 15 + 7;
             }
         }
 
@@ -1050,7 +1053,7 @@ namespace Constancias_SIAE
 
         private void consultaDatos(ref DataTable consulta, string txt_consulta, params SqlParameter[] parametros)
         {
-            // Any failure is swallowed and the caller gets a fresh, empty table, which is why the
+            // Any failure is shown and the caller gets a fresh, empty table, which is why the
             // table is passed by ref. Each call site builds new SqlParameter objects, because a
             // parameter that already belongs to one command's collection cannot be added to
             // another.
@@ -1060,8 +1063,9 @@ namespace Constancias_SIAE
                 SQLDA.SelectCommand.Parameters.AddRange(parametros);
                 SQLDA.Fill(consulta);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("No se ha podido consultar la base de datos\r\n\r\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 consulta = new DataTable();
             }
 
@@ -1070,9 +1074,11 @@ namespace Constancias_SIAE
         private void reporte()
         {
             ReportDocument            rep               = new ReportDocument();
-            // The .rpt file is looked up in the current working directory, not beside the
-            // executable. The parameter names below must match those defined in that file.
-            rep.Load(Directory.GetCurrentDirectory() + "\\ConstanciaInternado_Especiales.rpt");
+            // The engine's job for this document is released when the form closes.
+            FormClosed += (emisor, args) => { rep.Close(); rep.Dispose(); };
+            // The .rpt file is looked up beside the executable, whatever the working directory.
+            // The parameter names below must match those defined in that file.
+            rep.Load(Application.StartupPath + "\\ConstanciaInternado_Especiales.rpt");
 
             CrystalDbCambio.ApplyLogonFromConnectionString(rep, PARAMETROS.CADENA_CONEXION, "dbo", true);
 

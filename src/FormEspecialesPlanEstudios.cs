@@ -109,12 +109,12 @@ namespace Constancias_SIAE
                     " AND(clave_plan_estudios = " + PARAMETROS.CLAVE_PLAN_ESTUDIOS.ToString() + ") " +
                     " AND(generacion = " + PARAMETROS.GENERACION.ToString() + ") ";
             consultaDatos(ref temporal, txtSQL, new SqlParameter("@clave_carrera", (object)PARAMETROS.CLAVE_CARRERA ?? DBNull.Value));
-            int semestre = Convert.ToInt32(temporal.Rows[0]["semestre_actual"].ToString());
+            int semestre = temporal.Rows.Count > 0 ? Convert.ToInt32(temporal.Rows[0]["semestre_actual"].ToString()) : 0;
             if (semestre <= 0)
                 MessageBox.Show("No se ha podido determinar si el cálculo del SEMESTRE ACTUAL del alumno es correcto. Favor de revisar.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            // A semester of zero or less only raises a warning and the certificate is still
-            // produced.
-            R_ANO_CURSANDO = numerosOrdinales(semestre).ToUpper();
+            // A semester of zero or less, or no row, only raises a warning and the certificate is
+            // still produced, with no year.
+            R_ANO_CURSANDO = numerosOrdinales(Math.Max(semestre, 0)).ToUpper();
         }
 
         private string numerosOrdinales(int N)
@@ -162,6 +162,7 @@ namespace Constancias_SIAE
             try { rs = ds.FindOne(); }
             catch { rs = null; }
 
+            ds.Dispose();
             if (rs != null)
             {
                 try
@@ -186,7 +187,7 @@ namespace Constancias_SIAE
                     " FROM dbo.Facultad " +
                     " WHERE(id_dependencia = @id_dependencia) ";
             consultaDatos(ref temporal, txt_sql, new SqlParameter("@id_dependencia", (object)PARAMETROS.ID_DEPENDENCIA ?? DBNull.Value));
-            R_LEMA = temporal.Rows[0]["lema_facultad"].ToString().Trim();
+            R_LEMA = temporal.Rows.Count > 0 ? temporal.Rows[0]["lema_facultad"].ToString().Trim() : "";
         }
 
         private void cargaDatosAlumno()
@@ -313,7 +314,6 @@ namespace Constancias_SIAE
         private string obtenFechaEnLetra(DateTime fecha)
         {
             string result = "";
-            fecha = DateTime.Now;
             Numalet let = new Numalet();
             if (fecha.Day == 1)
                 result = "al primer día del mes de ";
@@ -361,8 +361,9 @@ namespace Constancias_SIAE
                     da.SelectCommand.Parameters.AddRange(parametros);
                 da.Fill(consulta);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("No se ha podido consultar la base de datos\r\n\r\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 consulta = new DataTable();
             }
         }
@@ -398,7 +399,7 @@ namespace Constancias_SIAE
             {
                 DataTable nombre_cargo = new DataTable();
                 consultaDatos(ref nombre_cargo, "SELECT nombre_autoridad_cargo FROM dbo.AutoridadesCargos WHERE(id_autoridad_cargo = @id_autoridad_cargo)", new SqlParameter("@id_autoridad_cargo", (object)no_autoridad ?? DBNull.Value));
-                MessageBox.Show("No se encontró la información del " + nombre_cargo.Rows[0]["nombre_autoridad_cargo"].ToString() + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("No se encontró la información del " + (nombre_cargo.Rows.Count > 0 ? nombre_cargo.Rows[0]["nombre_autoridad_cargo"].ToString() : "cargo " + no_autoridad) + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             else if (autoridad.Rows[0]["sexo"].ToString() == "Z")

@@ -71,7 +71,7 @@ namespace Constancias_SIAE
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(293, 32);
             this.label1.TabIndex = 24;
-            this.label1.Text = "TÍTULO EN TRÁMITE";
+            this.label1.Text = "TESIS";
             // 
             // FormEspecialesTesis
             // 

@@ -103,11 +103,11 @@ namespace Constancias_SIAE
                 return false;
             else
             {
-                // Order matters. calculaCiclosEscolares must set _cicloEscolar before
-                // cargaDatosReporte, whose fallback study dates read its Periodo. reporte must run
-                // last because it reads every R_ field.
+                // Order matters. reporte must run last because it reads every R_ field, and not at
+                // all when cargaDatosReporte finds no approved terms.
                 calculaCiclosEscolares();
-                cargaDatosReporte();
+                if (!cargaDatosReporte())
+                    return false;
                 reporte();
 
                 // The wait picture has the same location and size as the viewer and sits above it
@@ -245,7 +245,7 @@ namespace Constancias_SIAE
                 return "Diciembre";
         }
 
-        private void cargaDatosReporte()
+        private bool cargaDatosReporte()
         {
             // Only "F" selects the feminine wording. Any other value, including null, gets the
             // masculine forms.
@@ -263,7 +263,7 @@ namespace Constancias_SIAE
                               " WHERE(id_dependencia = @id_dependencia) ";
             DataTable lema = new DataTable();
             consultaDatos(ref lema, txt_lema, new SqlParameter("@id_dependencia", (object)PARAMETROS.ID_DEPENDENCIA ?? DBNull.Value));
-            R_LEMA = lema.Rows[0]["lema_facultad"].ToString().Trim();
+            R_LEMA = lema.Rows.Count > 0 ? lema.Rows[0]["lema_facultad"].ToString().Trim() : "";
 
             // One row per approved term of this student, career, plan and generation. The nested
             // REPLACE turns AN, S1, IV, S2 and VE into 0 to 4, so within a cycle the terms sort in
@@ -280,14 +280,19 @@ namespace Constancias_SIAE
             string fecha_inicio = "";
             string fecha_fin = "";
 
+            if (semestres.Rows.Count == 0)
+            {
+                MessageBox.Show("No se han encontrado materias aprobadas del alumno.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return false;
+            }
             if (semestres.Rows[0]["ini"].ToString() != "")
                 fecha_inicio = semestres.Rows[0]["ini"].ToString();
             else
-                fecha_inicio = _cicloEscolar.Periodo == "S1" ? "15/08/" + semestres.Rows[0]["clave_ciclo_escolar"].ToString().Split('-')[0] : "15/12/" + semestres.Rows[0]["clave_ciclo_escolar"].ToString().Split('-')[0];
+                fecha_inicio = semestres.Rows[0]["periodo"].ToString() == "S1" ? "15/08/" + semestres.Rows[0]["clave_ciclo_escolar"].ToString().Split('-')[0] : "15/12/" + semestres.Rows[0]["clave_ciclo_escolar"].ToString().Split('-')[0];
             if(semestres.Rows[semestres.Rows.Count-1]["fin"].ToString() != "")
                 fecha_fin = semestres.Rows[semestres.Rows.Count-1]["fin"].ToString();
             else
-                fecha_fin = _cicloEscolar.Periodo == "S1" ? "15/01/" + semestres.Rows[semestres.Rows.Count-1]["clave_ciclo_escolar"].ToString().Split('-')[1] : "01/06/" + semestres.Rows[semestres.Rows.Count - 1]["clave_ciclo_escolar"].ToString().Split('-')[1];
+                fecha_fin = semestres.Rows[semestres.Rows.Count - 1]["periodo"].ToString() == "S1" ? "15/01/" + semestres.Rows[semestres.Rows.Count-1]["clave_ciclo_escolar"].ToString().Split('-')[1] : "01/06/" + semestres.Rows[semestres.Rows.Count - 1]["clave_ciclo_escolar"].ToString().Split('-')[1];
 
             R_FECHAS_ESTUDIOS = formateaFechasEstudios(fecha_inicio.Split('/', ' '), fecha_fin.Split('/', ' '));
 
@@ -312,6 +317,7 @@ namespace Constancias_SIAE
             // user, in upper case.
             if (R_ELABORO == "")
                 R_ELABORO = quien_formulo().Trim().ToUpper();
+            return true;
         }
         
         private string quien_formulo()
@@ -342,6 +348,7 @@ namespace Constancias_SIAE
             {
                 sr = null;
             }
+            ds.Dispose();
             if (sr != null)
             {
                 try
@@ -390,7 +397,7 @@ namespace Constancias_SIAE
             {
                 DataTable nombre_autoridad = new DataTable();
                 consultaDatos(ref nombre_autoridad, "SELECT nombre_autoridad_cargo FROM dbo.AutoridadesCargos WHERE(id_autoridad_cargo = @id_autoridad_cargo)", new SqlParameter("@id_autoridad_cargo", (object)id_autoridad_cargo ?? DBNull.Value));
-                MessageBox.Show("No se encontró la información del " + nombre_autoridad.Rows[0]["nombre_autoridad_cargo"].ToString() + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("No se encontró la información del " + (nombre_autoridad.Rows.Count > 0 ? nombre_autoridad.Rows[0]["nombre_autoridad_cargo"].ToString() : "cargo " + id_autoridad_cargo) + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             else if (funcionario.Rows[0]["sexo"].ToString() == "Z")
             {
@@ -417,8 +424,8 @@ namespace Constancias_SIAE
         }
 
         /// <summary>
-        /// Every failure is swallowed and the table replaced with an empty one. That is why `ref`
-        /// is needed, and why callers can only detect errors as zero rows.
+        /// Every failure is shown and the table replaced with an empty one. That is why `ref` is
+        /// needed, and why callers see errors as zero rows.
         /// </summary>
         private void consultaDatos(ref DataTable consulta, string txt_consulta, params SqlParameter[] parametros)
         {
@@ -429,8 +436,9 @@ namespace Constancias_SIAE
                     conexion.SelectCommand.Parameters.AddRange(parametros);
                 conexion.Fill(consulta);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("No se ha podido consultar la base de datos\r\n\r\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 consulta = new DataTable();
             }
         }
@@ -438,7 +446,6 @@ namespace Constancias_SIAE
         private string obtenFechaEnLetra(DateTime fecha)
         {
             string fecha_en_letra = "";
-            fecha = DateTime.Now;
             // The first day of the month is worded as "al primer día" and not with a cardinal
             // number.
             Numalet let = new Numalet();
@@ -477,9 +484,10 @@ namespace Constancias_SIAE
         private void reporte()
         {
             CrystalDecisions.CrystalReports.Engine.ReportDocument crystalReportDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
-            // The .rpt file is resolved against the process working directory, not the
-            // executable's folder.
-            crystalReportDocument.Load(Directory.GetCurrentDirectory() + "\\ConstanciaTesis_Especiales.rpt");
+            // The engine's job for this document is released when the form closes.
+            FormClosed += (emisor, args) => { crystalReportDocument.Close(); crystalReportDocument.Dispose(); };
+            // The .rpt file is looked up beside the executable, whatever the working directory.
+            crystalReportDocument.Load(Application.StartupPath + "\\ConstanciaTesis_Especiales.rpt");
             CrystalDbCambio.ApplyLogonFromConnectionString(crystalReportDocument,PARAMETROS.CADENA_CONEXION,"dbo",true);
             
             crystalReportDocument.SetParameterValue("@ID_DEPENDENCIA", PARAMETROS.ID_DEPENDENCIA);

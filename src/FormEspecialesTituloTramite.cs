@@ -113,7 +113,7 @@ namespace Constancias_SIAE
             consultaDatos(ref dt_dependencia, txt_consulta,
                 new SqlParameter("@id_dependencia", (object)PARAMETROS.ID_DEPENDENCIA ?? DBNull.Value));
 
-            R_LEMA = dt_dependencia.Rows[0]["lema_facultad"].ToString().Trim();
+            R_LEMA = dt_dependencia.Rows.Count > 0 ? dt_dependencia.Rows[0]["lema_facultad"].ToString().Trim() : "";
             // ShowDialog blocks until the user closes the dialog. ELABORO is read before Dispose.
             FormQuienElaboro f_qe = new FormQuienElaboro();
             f_qe.ShowDialog();
@@ -154,6 +154,7 @@ namespace Constancias_SIAE
                 result = null;
             }
 
+            search.Dispose();
             if (result != null)
             {
                 try
@@ -224,7 +225,7 @@ namespace Constancias_SIAE
                                 + "WHERE(id_autoridad_cargo = @id_autoridad_cargo)",
                                 new SqlParameter("@id_autoridad_cargo", (object)id_autoridad_cargo ?? DBNull.Value));
                 MessageBox.Show("No se encontró la información del "
-                + dt_constancia.Rows[0]["nombre_autoridad_cargo"].ToString()
+                + (dt_constancia.Rows.Count > 0 ? dt_constancia.Rows[0]["nombre_autoridad_cargo"].ToString() : "cargo " + id_autoridad_cargo)
                                 + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else if (dt.Rows[0]["sexo"].ToString() == "Z")
@@ -280,11 +281,12 @@ namespace Constancias_SIAE
                     adapter.SelectCommand.Parameters.AddRange(parametros);
                 adapter.Fill(consulta);
             }
-            catch
+            catch (Exception ex)
             {
-                // On any failure the caller gets a new empty table instead of an exception. This
-                // is why the table is passed by ref, and callers must check Rows.Count before
-                // reading Rows[0].
+                // On any failure the error is shown and the caller gets a new empty table instead
+                // of an exception. This is why the table is passed by ref, and callers must check
+                // Rows.Count before reading Rows[0].
+                MessageBox.Show("No se ha podido consultar la base de datos\r\n\r\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 consulta = new DataTable();
             }
         }
@@ -293,10 +295,6 @@ namespace Constancias_SIAE
         {
 
             String fecha_en_letra = "";
-
-            // The date written is always taken from the local clock at this point, whatever value
-            // the caller passed in.
-            fecha = DateTime.Now;
 
             Numalet let = new Numalet();
 
@@ -334,12 +332,13 @@ namespace Constancias_SIAE
         {
 
             ReportDocument C = new ReportDocument();
+            // The engine's job for this document is released when the form closes.
+            FormClosed += (emisor, args) => { C.Close(); C.Dispose(); };
 
 
 
-            // The report is looked up in the current working directory, not the executable's
-            // folder.
-            C.Load(Directory.GetCurrentDirectory() + "\\ConstanciaTituloTramite_Especiales.rpt");
+            // The .rpt file is looked up beside the executable, whatever the working directory.
+            C.Load(Application.StartupPath + "\\ConstanciaTituloTramite_Especiales.rpt");
             CrystalDbCambio.ApplyLogonFromConnectionString(C, PARAMETROS.CADENA_CONEXION, "dbo", true);
 
 

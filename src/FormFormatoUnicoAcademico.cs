@@ -267,9 +267,9 @@ namespace Constancias_SIAE
                 HOR_SAL += g_salones + "\r\n";
 
                 // A split name takes two lines. With a single schedule line, every other column
-                // gets one blank line to match. When the schedule already spans several lines, the
-                // trailing line breaks of HOR_MAT collapse to a single one, since the name's
-                // second line already takes a row.
+                // gets one blank line to match. When the schedule already spans several lines,
+                // HOR_MAT loses one of the blank lines added for it, since the name's second line
+                // already takes a row.
                 if (nombre_mat_doble_renglon)
                 {
                     if (!g_dias.Contains("\r\n"))
@@ -282,7 +282,7 @@ namespace Constancias_SIAE
                     }
                     else
                     {
-                        HOR_MAT = HOR_MAT.TrimEnd('\r', '\n')+"\r\n";
+                        HOR_MAT = HOR_MAT.Substring(0, HOR_MAT.Length - 2);
                     }
                 }
 
@@ -579,9 +579,8 @@ namespace Constancias_SIAE
         {
             string fecha_letras = "";
 
-            // DateTime.Parse reads with the current thread culture, which must put the day before
-            // the month to match the dd/mm/yyyy input.
-            DayOfWeek dia = DateTime.Parse(corta).DayOfWeek;
+            // The text is dd/MM/yyyy whatever the workstation's culture.
+            DayOfWeek dia = DateTime.ParseExact(corta, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).DayOfWeek;
             if (dia == DayOfWeek.Monday) fecha_letras = "lunes, ";
             else if (dia == DayOfWeek.Tuesday) fecha_letras = "martes, ";
             else if (dia == DayOfWeek.Wednesday) fecha_letras = "miércoles, ";
@@ -731,9 +730,10 @@ namespace Constancias_SIAE
         private void reporte()
         {
             CrystalDecisions.CrystalReports.Engine.ReportDocument reportDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
-            // The .rpt path resolves against the process's current directory, which can differ
-            // from the executable's folder.
-            reportDocument.Load(System.IO.Directory.GetCurrentDirectory()+"\\Formato_Unico_Academico.rpt");
+            // The engine's job for this document is released when the form closes.
+            FormClosed += (emisor, args) => { reportDocument.Close(); reportDocument.Dispose(); };
+            // The .rpt file is looked up beside the executable, whatever the working directory.
+            reportDocument.Load(Application.StartupPath+"\\Formato_Unico_Academico.rpt");
 
             CrystalDbCambio.ApplyLogonFromConnectionString(reportDocument, CADENA_CONEXION, "dbo", true);
 
@@ -812,14 +812,16 @@ namespace Constancias_SIAE
             reportDocument.SetParameterValue("@APR_MAT_CUR", " ");
             reportDocument.SetParameterValue("@REP_MAT_CUR", " ");
 
+            // The report it replaces is closed now, not only when the form closes.
+            (crystalReportViewerFUA.ReportSource as CrystalDecisions.CrystalReports.Engine.ReportDocument)?.Close();
             crystalReportViewerFUA.ReportSource = reportDocument;
             crystalReportViewerFUA.Zoom(100); // pinta el reporte a 100%
 
         }
 
         /// <summary>
-        /// Any exception, whether connection, SQL or parameter, is swallowed. The caller then gets
-        /// a fresh empty table rather than a partly filled one, sees zero rows and shows its own
+        /// Any exception, whether connection, SQL or parameter, is shown. The caller then gets a
+        /// fresh empty table rather than a partly filled one, sees zero rows and shows its own
         /// "not found" message.
         /// </summary>
         private void consultaDatos(ref DataTable consulta, string txt_consulta, params SqlParameter[] parametros)
@@ -830,8 +832,9 @@ namespace Constancias_SIAE
                 da.SelectCommand.Parameters.AddRange(parametros);
                 da.Fill(consulta);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("No se ha podido consultar la base de datos\r\n\r\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 consulta = new DataTable();
             }
         }
@@ -861,7 +864,7 @@ namespace Constancias_SIAE
 
             // id_Autoridad1 goes unquoted into the Select expression, so it must be numeric text.
             // The second cargo id is fixed at "0", so only rows for id_Autoridad1 are read.
-            DataRow[] foundRows = dtConsulta_Datos.Select("id_autoridad_cargo = " + id_Autoridad1 + " ");
+            DataRow[] foundRows = dtConsulta_Datos.Columns.Contains("id_autoridad_cargo") ? dtConsulta_Datos.Select("id_autoridad_cargo = " + id_Autoridad1 + " ") : new DataRow[0];
             if (foundRows.Length > 0)
             {
                 CARGO_AUTORIDAD1 = foundRows[0]["nombre_autoridad_cargo"].ToString().Trim().ToUpper();
@@ -899,7 +902,7 @@ namespace Constancias_SIAE
                 // commands' parameter collections.
                 consultaDatos(ref dtConsulta, "SELECT nombre_autoridad_cargo FROM dbo.AutoridadesCargos WHERE(id_autoridad_cargo = @id_autoridad1)",
                               new SqlParameter("@id_autoridad1", id_Autoridad1));
-                MessageBox.Show("No se encontró la información del " + dtConsulta.Rows[0]["nombre_autoridad_cargo"].ToString() + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("No se encontró la información del " + (dtConsulta.Rows.Count > 0 ? dtConsulta.Rows[0]["nombre_autoridad_cargo"].ToString() : "cargo " + id_Autoridad1) + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             // CARGAR ABREVIATURA Y NOMBRE COMPLETO DE LA AUTORIDAD 1, FIN

@@ -155,7 +155,11 @@ namespace Constancias_SIAE
                         return;
                     }
                     //llenamos los parametros de la constancia
-                    llenaDatosConstancia();
+                    if (!llenaDatosConstancia())
+                    {
+                        timerCerrar.Start();
+                        return;
+                    }
 
                     //GENERAMOS EL REPORTE
                     generaReporte();
@@ -194,6 +198,7 @@ namespace Constancias_SIAE
             }
             catch { result = null; }
 
+            searcher.Dispose();
             if (result != null)
             {
                 try
@@ -241,13 +246,15 @@ namespace Constancias_SIAE
         private void generaReporte()
         {
             ReportDocument cryRpt = new ReportDocument();
-            // Any other TIPO_REPORTE loads no file. Files are looked up in the current directory.
+            // The engine's job for this document is released when the form closes.
+            FormClosed += (emisor, args) => { cryRpt.Close(); cryRpt.Dispose(); };
+            // Any other TIPO_REPORTE loads no file. Files are looked up beside the executable.
             if (TIPO_REPORTE == "PRIMERA VEZ")
-                cryRpt.Load(Directory.GetCurrentDirectory() + "\\Manutencion.rpt");
+                cryRpt.Load(Application.StartupPath + "\\Manutencion.rpt");
             else if (TIPO_REPORTE == "NORMAL")
-                cryRpt.Load(Directory.GetCurrentDirectory() + "\\Manutencion2.rpt");
+                cryRpt.Load(Application.StartupPath + "\\Manutencion2.rpt");
             else if (TIPO_REPORTE == "NORMAL2")
-                cryRpt.Load(Directory.GetCurrentDirectory() + "\\Manutencion3.rpt");
+                cryRpt.Load(Application.StartupPath + "\\Manutencion3.rpt");
             CrystalDbCambio.ApplyLogonFromConnectionString(cryRpt, CADENA_CONEXION, "dbo", true);
 
             //OBTENEMOS LAS AUTORIDADES QUE FIRMAN
@@ -277,9 +284,9 @@ namespace Constancias_SIAE
                 inicio_curso = datosCiclo.Rows[0]["inicio_cursos"].ToString();
                 fin_curso = datosCiclo.Rows[0]["fin_cursos"].ToString();
                 // "fue" when the date is on or before FECHA_ACTUAL, "será" otherwise. The dates
-                // are parsed with the current culture.
-                fue_inicio = DateTime.Parse(inicio_curso) <= FECHA_ACTUAL ? "fue" : "será";
-                sera_fin = DateTime.Parse(fin_curso) <= FECHA_ACTUAL ? "fue" : "será";
+                // are dd/MM/yyyy whatever the workstation's culture.
+                fue_inicio = DateTime.ParseExact(inicio_curso, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) <= FECHA_ACTUAL ? "fue" : "será";
+                sera_fin = DateTime.ParseExact(fin_curso, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) <= FECHA_ACTUAL ? "fue" : "será";
             }
 
             //LO QUE SE MUESTRA EN LA ENCABEZADO DEL REPORTE, DEPENDIENDO DEL TIPO DE ALUMNO
@@ -368,6 +375,8 @@ namespace Constancias_SIAE
                 cryRpt.SetParameterValue("@clave_plan_estudios", CLAVE_PLAN_ESTUDIOS, "ListaInscritas.rpt - 01"); 
             }
 
+            // The report it replaces is closed now, not only when the form closes.
+            (crystalReportViewerCertificadoPronabe.ReportSource as ReportDocument)?.Close();
             crystalReportViewerCertificadoPronabe.ReportSource = cryRpt;
             crystalReportViewerCertificadoPronabe.Zoom(100);
 
@@ -390,7 +399,7 @@ namespace Constancias_SIAE
             MENSAJE_ADVERTENCIA = "";
         }
 
-        private void llenaDatosConstancia()
+        private bool llenaDatosConstancia()
         {            
             //ESTO ES PARA COMPARAR EL CICLO TICK
             CLAVE_CICLO_ESCOLAR = ANO_ACTUAL.actual == "S1" ? ANO_ACTUAL.primer_ciclo.clave_ciclo_escolar : ANO_ACTUAL.segundo_ciclo.clave_ciclo_escolar;
@@ -433,12 +442,18 @@ namespace Constancias_SIAE
             CICLO_ANTERIOR_LETRA = ANO_ANTERIOR.primer_ciclo.clave_ciclo_escolar;
             PROMEDIO_ANTERIOR = convierteNumeroALetra(ANO_ANTERIOR.promedio); 
             
+            // PROMEDIO_GENERAL stays empty when no student row or no average was found, and
+            // General and Ambos print it, so the constancia is not made.
+            if (TIPO_PROMEDIO != "PERIODO" && PROMEDIO_GENERAL == "")
+            {
+                MessageBox.Show("No se ha encontrado el promedio general del alumno", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return false;
+            }
+
             //AQUI REVISAMOS SI USAMOS PROMEDIO GENERAL O DEL PERIODO
             if (TIPO_PROMEDIO == "GENERAL")
             {
                 CICLO_ANTERIOR_LETRA_O_GENERAL = "general";
-                // PROMEDIO_GENERAL stays empty when no student row was found. Convert.ToDecimal
-                // throws FormatException on an empty string.
                 PROMEDIO_ANTERIOR_O_GENERAL = convierteNumeroALetra(Convert.ToDecimal(PROMEDIO_GENERAL));
                 SEGUNDO_PROMEDIO = "";
             }
@@ -476,7 +491,7 @@ namespace Constancias_SIAE
                 catch { MessageBox.Show("No se ha podido calcular correctamente el promedio del alumno", "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Stop); }
             }
             
-
+            return true;
         }
         private string obten_NdeM_materiasCursadas(string semestre_actual)
         {
@@ -512,7 +527,7 @@ namespace Constancias_SIAE
             DataTable consulta1 = new DataTable();
             consultaDatos(ref consulta1, consulta, parametrosMaterias(semestre_actual));
             // No missing subjects gives "integramente las". consultaDatos also returns an empty
-            // table when the query fails, so a failure reads the same way.
+            // table when the query fails, after showing the error.
             if (consulta1.Rows.Count == 0)
                 return "integramente las";
             else
@@ -548,14 +563,18 @@ namespace Constancias_SIAE
         {
             try
             {
-                // Any error replaces the table with an empty one. This includes a partly filled
-                // table. This is why the table is passed by ref.
+                // Any error is shown and replaces the table with an empty one. This includes a
+                // partly filled table. This is why the table is passed by ref.
                 SqlDataAdapter sql3 = new SqlDataAdapter(txt_consulta, CADENA_CONEXION);
                 if (parametros != null)
                     sql3.SelectCommand.Parameters.AddRange(parametros);
                 sql3.Fill(consulta);
             }
-            catch { consulta = new DataTable(); }
+            catch (Exception ex)
+            {
+                MessageBox.Show("No se ha podido consultar la base de datos\r\n\r\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                consulta = new DataTable();
+            }
         }
 
         private void obtenFechaActualEnLetra()

@@ -293,10 +293,11 @@ namespace Constancias_SIAE
                 conexion.SelectCommand.Parameters.AddRange(parametros);
                 conexion.Fill(consulta);
             }
-            catch
+            catch (Exception ex)
             {
-                // Any query error yields an empty table. Callers then take the "no data found"
-                // branch instead of seeing an exception.
+                // Any query error is shown and yields an empty table. Callers then take the "no
+                // data found" branch instead of seeing an exception.
+                MessageBox.Show("No se ha podido consultar la base de datos\r\n\r\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 consulta = new DataTable();
             }
         }
@@ -370,7 +371,7 @@ namespace Constancias_SIAE
 
             // Only a row whose id matches is used. If several mandates are current, the first one
             // returned wins.
-            DataRow[] miCursor = consulta.Select("id_autoridad_cargo = " + id_autoridad_cargo);
+            DataRow[] miCursor = consulta.Columns.Contains("id_autoridad_cargo") ? consulta.Select("id_autoridad_cargo = " + id_autoridad_cargo) : new DataRow[0];
             if (miCursor.Length > 0)
             {
                 CARGO_AUTORIDAD = miCursor[0]["nombre_autoridad_cargo"].ToString().Trim();
@@ -432,6 +433,7 @@ namespace Constancias_SIAE
                 adResult = null;
             }
 
+            ds.Dispose();
             if (adResult != null)
             {
                 //
@@ -465,12 +467,14 @@ namespace Constancias_SIAE
         private void reporte()
         {
             ReportDocument reportDocument = new ReportDocument();
+            // The engine's job for this document is released when the form closes.
+            FormClosed += (emisor, args) => { reportDocument.Close(); reportDocument.Dispose(); };
 
-            // The .rpt files are loaded from the current working directory.
+            // The .rpt files are loaded from beside the executable.
             if (MODO == "internado")
-                reportDocument.Load(Directory.GetCurrentDirectory() + "\\Constancia_Internado.rpt");
+                reportDocument.Load(Application.StartupPath + "\\Constancia_Internado.rpt");
             else
-                reportDocument.Load(Directory.GetCurrentDirectory() + "\\Constancia_ServicioSocial.rpt");
+                reportDocument.Load(Application.StartupPath + "\\Constancia_ServicioSocial.rpt");
 
             CrystalDbCambio.ApplyLogonFromConnectionString(reportDocument, CADENA_CONEXION, "dbo", true);
 

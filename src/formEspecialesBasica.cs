@@ -178,10 +178,11 @@ namespace Constancias_SIAE
                 if (!constancia())
                     Close();
             }
-            catch
+            catch (Exception ex)
             {
-                // Any exception closes the form without a message, including one from indexing
-                // Rows[0] of an empty result.
+                // Any exception is shown and closes the form, including one from indexing Rows[0]
+                // of an empty result.
+                MessageBox.Show("No se ha podido generar la constancia\r\n\r\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Close();
             }
         }
@@ -495,8 +496,8 @@ namespace Constancias_SIAE
 			consultaDatos(ref datos_facultad, txt_datos_facultad,
                 new SqlParameter("@id_dependencia", PARAMETROS.ID_DEPENDENCIA));
 
-			// Rows[0] throws when no Facultad row matches the dependency, and the form then closes
-			// through the tick handler.
+			// Rows[0] throws when no Facultad row matches the dependency, and the tick handler then
+			// shows the error and closes the form.
 			R_LEMA = datos_facultad.Rows[0]["lema_facultad"].ToString().Trim();
 
 			R_DEL_INTERESADO = PARAMETROS.SEXO == "F" ? "de la interesada" : "del interesado";
@@ -546,6 +547,7 @@ namespace Constancias_SIAE
 			{
 				result = null;
 			}
+			D.Dispose();
 			if ((result != null))
 			{
 				try
@@ -570,7 +572,6 @@ namespace Constancias_SIAE
         private string obtenFechaEnLetra(DateTime fecha)
         {
             string fecha_en_letra = "";
-            fecha = DateTime.Now;
 
             Numalet a_letra = new Numalet();
 
@@ -666,7 +667,7 @@ namespace Constancias_SIAE
             decimales = Convert.ToInt32(Math.Round((nro_r - entero) * 100, 2));
             if (decimales > 0)
             {
-                dec = " PUNTO " + aTexto(Convert.ToDouble(decimales));
+                dec = " PUNTO " + (decimales < 10 ? "CERO " : "") + aTexto(Convert.ToDouble(decimales));
             }
 
             res = aTexto(Convert.ToDouble(entero)) + dec;
@@ -981,7 +982,7 @@ namespace Constancias_SIAE
 				DataTable carga_ta = new DataTable();
 				consultaDatos(ref carga_ta, "SELECT nombre_autoridad_cargo FROM dbo.AutoridadesCargos WHERE(id_autoridad_cargo = @id_autoridad_cargo)",
                     new SqlParameter("@id_autoridad_cargo", autoridad_firma));
-				MessageBox.Show("No se encontró la información del " + carga_ta.Rows[0]["nombre_autoridad_cargo"].ToString() + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show("No se encontró la información del " + (carga_ta.Rows.Count > 0 ? carga_ta.Rows[0]["nombre_autoridad_cargo"].ToString() : "cargo " + autoridad_firma) + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			else
 			{
@@ -1157,6 +1158,9 @@ namespace Constancias_SIAE
                         actual = !actual;
                     }
                 }
+                // A block still running in the last slot ends at 22:00.
+                if (!actual)
+                    G_TABLA_SALIDAS[temporal, i] = 15 + 7;
             }
         }
 
@@ -1233,7 +1237,7 @@ namespace Constancias_SIAE
 
         #region DataBase
         /// <summary>
-        /// Any query failure is swallowed and the table is replaced with an empty one, so callers
+        /// Any query failure is shown and the table is replaced with an empty one, so callers
         /// that read Rows[0] then throw. Each call needs new SqlParameter objects, because a
         /// parameter can belong to only one command's collection. The adapter opens and closes its
         /// own connection in Fill.
@@ -1246,8 +1250,9 @@ namespace Constancias_SIAE
                 da.SelectCommand.Parameters.AddRange(parametros);
                 da.Fill(consulta);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("No se ha podido consultar la base de datos\r\n\r\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 consulta = new DataTable();
             }
         }
@@ -1257,8 +1262,10 @@ namespace Constancias_SIAE
         private void reporte()
         {
             CrystalDecisions.CrystalReports.Engine.ReportDocument objReporte = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
-            // The .rpt file is looked up in the current working directory.
-            objReporte.Load(Directory.GetCurrentDirectory() + "\\ConstanciaBasica_Especiales.rpt");
+            // The engine's job for this document is released when the form closes.
+            FormClosed += (emisor, args) => { objReporte.Close(); objReporte.Dispose(); };
+            // The .rpt file is looked up beside the executable, whatever the working directory.
+            objReporte.Load(Application.StartupPath + "\\ConstanciaBasica_Especiales.rpt");
             CrystalDbCambio.ApplyLogonFromConnectionString(objReporte, PARAMETROS.CADENA_CONEXION, "dbo", true);
 
             // CARGA DE AUTORIDADES

@@ -61,6 +61,11 @@ namespace CrystalDecisions.CrystalReports.Engine
 
         public void Refresh() { }
 
+        /// <summary>The stand-in holds no engine job or temporary file, so closing releases nothing.</summary>
+        public void Close() { }
+
+        public void Dispose() { }
+
         public override string ToString()
         {
             var sb = new StringBuilder("Reporte: " + Name + "\r\n");

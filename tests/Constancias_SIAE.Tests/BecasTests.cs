@@ -88,6 +88,27 @@ namespace Constancias_SIAE.Tests
             Assert.Equal(HoyMedia, report.P("@FECHA_ACTUAL"));
         }
 
+        [Theory]
+        [InlineData("Carta de buena conducta")]
+        [InlineData("Beca de movilidad")]
+        public void TheDateInWords_OnAWorkstationThatReadsTheMonthFirst(string constancia)
+        {
+            var cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                var messages = new List<string>();
+                var report = Ui.Run(Ui.Crea(1001, constancia), Recibo, messages);
+
+                Assert.True(report != null, string.Join("\n", messages));
+                HoyEnPalabras(report.P("@FECHA_ACTUAL"));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = cultura;
+            }
+        }
+
         [Fact]
         public void ABlankReceiptClosesTheFormWithNoReport()
         {

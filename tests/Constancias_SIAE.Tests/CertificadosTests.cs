@@ -47,10 +47,11 @@ namespace Constancias_SIAE.Tests
             Assert.True(report != null, string.Join("\n", messages));
             Assert.EndsWith("Formato_Unico_Academico.rpt", report.FileName);
             Assert.Equal("Cuarto Semestre", report.P("@SEMESTRE_CURSA_ACTUAL"));
-            Assert.Equal("BIOLOGÍA MOLECULAR\r\n\r\n", report.P("@MATERIAS", "Constancia_AlumnoInscrito_Horario.rpt"));
-            Assert.Equal("Lun. Mié. Vie. \r\nMar. Jue. \r\n", report.P("@DIAS", "Constancia_AlumnoInscrito_Horario.rpt"));
-            Assert.Equal("08:00-10:00\r\n10:00-12:00\r\n", report.P("@HORAS", "Constancia_AlumnoInscrito_Horario.rpt"));
-            Assert.Equal("A-101\r\nLAB-2\r\n", report.P("@SALONES"));
+            // The name takes two of the three lines of its schedule.
+            Assert.Equal("BIOLOGÍA MOLECULAR Y CELULAR APLICADA A LA\r\nPRÁCTICA CLÍNICA MÉDICA\r\n\r\n", report.P("@MATERIAS", "Constancia_AlumnoInscrito_Horario.rpt"));
+            Assert.Equal("Lun. Mié. Vie. \r\nMar. Jue. \r\nSáb. \r\n", report.P("@DIAS", "Constancia_AlumnoInscrito_Horario.rpt"));
+            Assert.Equal("08:00-10:00\r\n10:00-12:00\r\n12:00-14:00\r\n", report.P("@HORAS", "Constancia_AlumnoInscrito_Horario.rpt"));
+            Assert.Equal("A-101\r\nLAB-2\r\nLAB-3\r\n", report.P("@SALONES"));
             Assert.Equal("%", report.P("@estado", "Constancia_AlumnoInscrito_Calificaciones_ConReprobadas"));
             Assert.Equal("A", aprobadas.P("@estado", "Constancia_AlumnoInscrito_Calificaciones_ConReprobadas"));
         }

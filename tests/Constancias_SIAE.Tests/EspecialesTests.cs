@@ -9,6 +9,7 @@ namespace Constancias_SIAE.Tests
 {
     public class EspecialesTests
     {
+        static readonly Func<Form, bool> Ninguno = f => false;
         static readonly Func<Form, bool> Elaboro = Ui.Responde("FormQuienElaboro", ("textBoxELABORO", "MARTHA RÍOS"));
 
         static ReportDocument Run(string constancia, Func<Form, bool> answer, long clave = 1001, params int[] parrafos)
@@ -43,7 +44,7 @@ namespace Constancias_SIAE.Tests
             Assert.Equal(" cursó", report.P("@ESTA_INSCRITO"));
             Assert.Equal(" un promedio del TERCERO AÑO DE 8.5 (OCHO PUNTO CINCUENTA)", report.P("@PROMEDIO1"));
             Assert.Equal(" y ocupa el 1° (PRIMERO) lugar de una generación de 1 (UNO) alumnos", report.P("@PROMEDIO5"));
-            Assert.Equal("matutino de: Lunes, Miércoles y Viernes de 08:00 a 10:00 hrs. y Martes y Jueves de 10:00 a 12:00 hrs.", report.P("@HORARIO_ALUMNO"));
+            Assert.Equal("matutino de: Lunes, Miércoles y Viernes de 08:00 a 10:00 hrs.; Martes y Jueves de 10:00 a 12:00 hrs. y Sábado de 12:00 a 14:00 hrs.", report.P("@HORARIO_ALUMNO"));
             Assert.Equal("del 11 de Diciembre del " + Anio.A0 + " al 14 de Enero del " + Anio.A1, report.P("@VACACIONES1"));
         }
 
@@ -105,6 +106,38 @@ namespace Constancias_SIAE.Tests
             Assert.Equal("MARTHA RÍOS", filas.Rows[0]["elaboro"]);
             Assert.Equal("DIRECTORA", filas.Rows[0]["cargo_autoridad"]);
             Assert.Equal(Anio.Y(-3).ToString().Substring(2) + "-1001", filas.Rows[0]["clave_alumno"]);
+        }
+
+        [Fact]
+        public void AnAverageWithALeadingZeroFractionKeepsItsZero()
+        {
+            using (var internado = (FormEspecialesInternado)Ui.Crea(1002, "Especial internado rotatorio (ISSSTE)"))
+            using (var basica = (FormEspecialesBasica)Ui.Crea(1001, "Especial básica"))
+            {
+                Assert.Equal("OCHO PUNTO CERO CINCO", internado.enletras("8.05"));
+                Assert.Equal("OCHO PUNTO CERO CINCO", basica.enletras("8.05"));
+            }
+        }
+
+        [Fact]
+        public void AStudentWithNoGradesNorFacultyData()
+        {
+            var messages = new List<string>();
+            Assert.Null(Ui.Run(Ui.Crea(1003, "Especial tesis"), Ninguno, messages));
+            Assert.Contains("No se han encontrado materias aprobadas del alumno.", string.Join("\n", messages));
+
+            var report = Run("Especial descanso vacacional", Elaboro, 1003);
+            Assert.Equal("", report.P("@ANO_CURSANDO"));
+        }
+
+        [Theory]
+        [InlineData("Especial título en trámite")]
+        [InlineData("Especial tesis")]
+        public void ASigningPostNotInTheCatalogGetsTheMessageAndNoReport(string constancia)
+        {
+            var messages = new List<string>();
+            Assert.Null(Ui.Run(Ui.Crea(2001, constancia), Elaboro, messages));
+            Assert.Contains("No se encontró la información del cargo 99.", string.Join("\n", messages));
         }
 
         [Fact]

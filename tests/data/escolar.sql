@@ -36,7 +36,7 @@ INSERT INTO dbo.Materias VALUES ('FIS1', 'Fisiología', 'FISIOLOGÍA', 2, 'MC', 
 INSERT INTO dbo.Materias VALUES ('BQM1', 'Bioquímica', 'BIOQUÍMICA', 2, 'MC', 2);
 INSERT INTO dbo.Materias VALUES ('BIO2', 'Biología celular', 'BIOLOGÍA CELULAR', 3, 'MC', 2);
 INSERT INTO dbo.Materias VALUES ('GEN2', 'Genética', 'GENÉTICA', 3, 'MC', 2);
-INSERT INTO dbo.Materias VALUES ('BIO3', 'Biología molecular', 'BIOLOGÍA MOLECULAR', 4, 'MC', 2);
+INSERT INTO dbo.Materias VALUES ('BIO3', 'Biología molecular', 'BIOLOGÍA MOLECULAR Y CELULAR APLICADA A LA PRÁCTICA CLÍNICA MÉDICA', 4, 'MC', 2);
 INSERT INTO dbo.MateriasxPlanEstudio VALUES ('MED', 2013, 'ANA1', '1', 1);
 INSERT INTO dbo.MateriasxPlanEstudio VALUES ('MED', 2013, 'HIS1', '1', 1);
 INSERT INTO dbo.MateriasxPlanEstudio VALUES ('MED', 2013, 'FIS1', '1', 2);
@@ -46,6 +46,7 @@ INSERT INTO dbo.MateriasxPlanEstudio VALUES ('MED', 2013, 'GEN2', '1', 3);
 INSERT INTO dbo.MateriasxPlanEstudio VALUES ('MED', 2013, 'BIO3', '1', 4);
 INSERT INTO dbo.ProfesoresMateriasHorario VALUES ('{C0}', '{P0}', 'BIO3', '01', 1, 'A-101', '135', 8, 10);
 INSERT INTO dbo.ProfesoresMateriasHorario VALUES ('{C0}', '{P0}', 'BIO3', '01', 1, 'LAB-2', '24', 10, 12);
+INSERT INTO dbo.ProfesoresMateriasHorario VALUES ('{C0}', '{P0}', 'BIO3', '01', 1, 'LAB-3', '6', 12, 14);
 
 -- The signers.
 INSERT INTO dbo.Profesores VALUES (501, 'ROSA ELENA', 'MARTÍNEZ', 'SOTO', 'DRA.', 'F');
@@ -62,10 +63,13 @@ INSERT INTO dbo.AutoridadesXCargos VALUES (12, 502, '2020-01-01', '2099-12-31');
 INSERT INTO dbo.AutoridadesXCargos VALUES (5, 503, '2020-01-01', '2099-12-31');
 INSERT INTO dbo.AutoridadesXCargos VALUES (2, 504, '2020-01-01', '2099-12-31');
 -- Buena conducta (6) signs undergraduates with the director, postgraduates with the secretary;
--- descanso vacacional (19) has for postgraduates a post that nobody holds.
+-- descanso vacacional (19) has for postgraduates a post that nobody holds; título en trámite
+-- (17) and tesis (18) a post, 99, that is not in AutoridadesCargos.
 INSERT INTO dbo.FirmasXCostancia VALUES (6, 1, 0, 9);
 INSERT INTO dbo.FirmasXCostancia VALUES (6, 1, 1, 12);
 INSERT INTO dbo.FirmasXCostancia VALUES (19, 1, 1, 30);
+INSERT INTO dbo.FirmasXCostancia VALUES (17, 1, 1, 99);
+INSERT INTO dbo.FirmasXCostancia VALUES (18, 1, 1, 99);
 
 -- 1001: a medicine student in her fourth semester, two subjects approved with 8 and 9 in each
 -- of the last three.
@@ -127,3 +131,7 @@ INSERT INTO dbo.AlumnosInscripciones (clave_unica, cve_carrera, cve_plan_estudio
 INSERT INTO dbo.Kardex VALUES (2001, 'MCB', 2018, {A0}, '{AP}-{A0}', 'S2', 'SEM1', 10, 4, 'A');
 INSERT INTO dbo.CedulasProfesionales VALUES (2001, '7654321');
 INSERT INTO dbo.ExamenesGrado VALUES (2001, 'MCB', 2018, '{A0}-06-20');
+
+-- 1003: a medicine student just enrolled, with no grades and no faculty data yet.
+INSERT INTO dbo.Alumnos VALUES (1003, 'Pedro', 'Ramos', 'Díaz', 'M', 'RADP050101HSLMZDA1');
+INSERT INTO dbo.AlumnosCarreras VALUES (1003, 'MED', 2013, {Y-2}, 0, 1, 'L', 1, 'R', '1');
