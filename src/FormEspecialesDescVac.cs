@@ -90,7 +90,17 @@ namespace Constancias_SIAE
             // Stopped first so the tick runs once. The modal dialog in cargaDatosReporte pumps
             // messages and would otherwise let the timer fire again.
             this.timerEspera.Stop();
-            if (!this.constancia()) this.Close();
+            try
+            {
+                if (!this.constancia()) this.Close();
+            }
+            catch (Exception ex)
+            {
+                // A failed query has shown its error and left an empty table, and reading that
+                // table's first row throws. The exception is shown too, and the form closes.
+                MessageBox.Show("No se ha podido generar la constancia\r\n\r\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.Close();
+            }
         }
         
         private bool constancia()
@@ -160,9 +170,9 @@ namespace Constancias_SIAE
                 new SqlParameter("@clave_plan_estudios", this.PARAMETROS.CLAVE_PLAN_ESTUDIOS),
                 new SqlParameter("@generacion", (object)this.PARAMETROS.GENERACION));
 
-            // A zero or negative semester, or no row, only warns and continues; the ordinal then
-            // comes out empty.
-            int SEMESTRE_ACTUAL = consulta.Rows.Count > 0 ? Convert.ToInt32(consulta.Rows[0]["semestre_actual"].ToString()) : 0;
+            // A zero or negative semester, one not calculated yet (NULL), or no row, only warns
+            // and continues; the ordinal then comes out empty.
+            int SEMESTRE_ACTUAL = consulta.Rows.Count > 0 && consulta.Rows[0]["semestre_actual"] != DBNull.Value ? Convert.ToInt32(consulta.Rows[0]["semestre_actual"].ToString()) : 0;
             if (!(SEMESTRE_ACTUAL > 0)) MessageBox.Show("No se ha podido determinar si el cálculo del SEMESTRE ACTUAL del alumno es correcto. Favor de revisar.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
             this.R_ANO_CURSANDO = this.numerosOrdinales(Math.Max(SEMESTRE_ACTUAL, 0)).ToUpper();
 

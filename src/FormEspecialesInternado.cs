@@ -160,8 +160,18 @@ namespace Constancias_SIAE
             timerEspBasica.Stop();
 
             CAL_ALU_DAT_FAC = new CalculaAlumnoDatosFacultad(PARAMETROS.CADENA_CONEXION, (long)PARAMETROS.CLAVE_UNICA, PARAMETROS.CLAVE_CARRERA, PARAMETROS.CLAVE_PLAN_ESTUDIOS.ToString(), PARAMETROS.CLAVE_AREA_ESPECIALIZACION.ToString(), PARAMETROS.GENERACION.ToString(), PARAMETROS.CLAVE_ESTATUS, PARAMETROS.ID_DEPENDENCIA);
-            if (!CAL_ALU_DAT_FAC.calculaDatosFacultad() || !constancia())
+            try
+            {
+                if (!CAL_ALU_DAT_FAC.calculaDatosFacultad() || !constancia())
+                    Close();
+            }
+            catch (Exception ex)
+            {
+                // A failed query has shown its error and left an empty table, and reading that
+                // table's first row throws. The exception is shown too, and the form closes.
+                MessageBox.Show("No se ha podido generar la constancia\r\n\r\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Close();
+            }
         }
 
         private bool constancia()

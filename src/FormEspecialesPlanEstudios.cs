@@ -65,9 +65,19 @@ namespace Constancias_SIAE
         private void timerEspBasica_Tick(object sender, EventArgs e)
         {
             timerEspBasica.Stop();
-            if (!constancia())
+            try
+            {
+                if (!constancia())
+                    this.Close();
+                else reporte();
+            }
+            catch (Exception ex)
+            {
+                // A failed query has shown its error and left an empty table, and reading that
+                // table's first row throws. The exception is shown too, and the form closes.
+                MessageBox.Show("No se ha podido generar la constancia\r\n\r\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.Close();
-            else reporte();
+            }
         }
 
         private void reporte()
@@ -109,11 +119,11 @@ namespace Constancias_SIAE
                     " AND(clave_plan_estudios = " + PARAMETROS.CLAVE_PLAN_ESTUDIOS.ToString() + ") " +
                     " AND(generacion = " + PARAMETROS.GENERACION.ToString() + ") ";
             consultaDatos(ref temporal, txtSQL, new SqlParameter("@clave_carrera", (object)PARAMETROS.CLAVE_CARRERA ?? DBNull.Value));
-            int semestre = temporal.Rows.Count > 0 ? Convert.ToInt32(temporal.Rows[0]["semestre_actual"].ToString()) : 0;
+            int semestre = temporal.Rows.Count > 0 && temporal.Rows[0]["semestre_actual"] != DBNull.Value ? Convert.ToInt32(temporal.Rows[0]["semestre_actual"].ToString()) : 0;
             if (semestre <= 0)
                 MessageBox.Show("No se ha podido determinar si el cálculo del SEMESTRE ACTUAL del alumno es correcto. Favor de revisar.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            // A semester of zero or less, or no row, only raises a warning and the certificate is
-            // still produced, with no year.
+            // A semester of zero or less, one not calculated yet (NULL), or no row, only raises a
+            // warning and the certificate is still produced, with no year.
             R_ANO_CURSANDO = numerosOrdinales(Math.Max(semestre, 0)).ToUpper();
         }
 

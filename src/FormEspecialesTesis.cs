@@ -93,8 +93,18 @@ namespace Constancias_SIAE
             // Stop before doing the work: the advisor dialog opened further down pumps messages,
             // and a running timer would fire this handler again in the middle of it. When the
             // certificate cannot be built, the form closes without ever showing a report.
-            if (!constancia())
+            try
+            {
+                if (!constancia())
+                    this.Close();
+            }
+            catch (Exception ex)
+            {
+                // A failed query has shown its error and left an empty table, and reading that
+                // table's first row throws. The exception is shown too, and the form closes.
+                MessageBox.Show("No se ha podido generar la constancia\r\n\r\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.Close();
+            }
         }
         
         private bool constancia()

@@ -73,9 +73,19 @@ namespace Constancias_SIAE
 
             timerEspera.Stop();
 
-            // A false result means a message was already shown, so the form just closes.
-            if (!constancia())
+            try
+            {
+                // A false result means a message was already shown, so the form just closes.
+                if (!constancia())
+                    Close();
+            }
+            catch (Exception ex)
+            {
+                // A failed query has shown its error and left an empty table, and reading that
+                // table's first row throws. The exception is shown too, and the form closes.
+                MessageBox.Show("No se ha podido generar la constancia\r\n\r\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Close();
+            }
         }
 
         private Boolean constancia()

@@ -129,49 +129,59 @@ namespace Constancias_SIAE
         {
             // Stopped first so each Start gives a single run.
             timerCarga.Stop();
+            try
+            {
           
-            //OBTENEMOS EL ID_DEPENDENCIA
-            DataTable consulta = facultadTableAdapter.GetData();
-            // With no faculty row, ID_DEPENDENCIA keeps its previous value.
-            if (consulta.Rows.Count > 0)
-            {
-                ID_DEPENDENCIA = consulta.Rows[0]["id_dependencia"].ToString();
-            }
+                //OBTENEMOS EL ID_DEPENDENCIA
+                DataTable consulta = facultadTableAdapter.GetData();
+                // With no faculty row, ID_DEPENDENCIA keeps its previous value.
+                if (consulta.Rows.Count > 0)
+                {
+                    ID_DEPENDENCIA = consulta.Rows[0]["id_dependencia"].ToString();
+                }
 
-            //CALCULAR ALUMNO FACULTAD
-            CAL_ALU_DAT_FAC = new CalculaAlumnoDatosFacultad(CADENA_CONEXION, CLAVE_UNICA, CLAVE_CARRERA, CLAVE_PLAN_ESTUDIOS.ToString(), CLAVE_AREA_ESPECIALIZACION.ToString(), GENERACION.ToString(), CLAVE_ESTATUS, ID_DEPENDENCIA);
-            bool respuesta = CAL_ALU_DAT_FAC.calculaDatosFacultad();
-            if (respuesta)
-            {
-                //LLENA LOS DATOS DE AÑO ACTUAL Y ANTERIOR
-                if (llenaAnosEscolares())
-                {                    
-                    //SI EL ALUMNO NO CUMPLE CON LO NECESARIO, LE AVISAMOS
-                    if (!validaAlumno())
-                    {
-                        MessageBox.Show("No se ha podido generar la constancia para este alumno\r\nya que no cumple con los requisitos indispensables.\r\nDebe tener inscripciones en el año actual y el anterior", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                        // Closing happens on timerCerrar's tick rather than inside this handler.
-                        timerCerrar.Start();
-                        return;
+                //CALCULAR ALUMNO FACULTAD
+                CAL_ALU_DAT_FAC = new CalculaAlumnoDatosFacultad(CADENA_CONEXION, CLAVE_UNICA, CLAVE_CARRERA, CLAVE_PLAN_ESTUDIOS.ToString(), CLAVE_AREA_ESPECIALIZACION.ToString(), GENERACION.ToString(), CLAVE_ESTATUS, ID_DEPENDENCIA);
+                bool respuesta = CAL_ALU_DAT_FAC.calculaDatosFacultad();
+                if (respuesta)
+                {
+                    //LLENA LOS DATOS DE AÑO ACTUAL Y ANTERIOR
+                    if (llenaAnosEscolares())
+                    {                    
+                        //SI EL ALUMNO NO CUMPLE CON LO NECESARIO, LE AVISAMOS
+                        if (!validaAlumno())
+                        {
+                            MessageBox.Show("No se ha podido generar la constancia para este alumno\r\nya que no cumple con los requisitos indispensables.\r\nDebe tener inscripciones en el año actual y el anterior", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                            // Closing happens on timerCerrar's tick rather than inside this handler.
+                            timerCerrar.Start();
+                            return;
+                        }
+                        //llenamos los parametros de la constancia
+                        if (!llenaDatosConstancia())
+                        {
+                            timerCerrar.Start();
+                            return;
+                        }
+
+                        //GENERAMOS EL REPORTE
+                        generaReporte();
+
+                        timerEsperaTerminada.Start();
                     }
-                    //llenamos los parametros de la constancia
-                    if (!llenaDatosConstancia())
-                    {
+                    else
                         timerCerrar.Start();
-                        return;
-                    }
-
-                    //GENERAMOS EL REPORTE
-                    generaReporte();
-
-                    timerEsperaTerminada.Start();
+                
                 }
                 else
-                    timerCerrar.Start();
-                
+                    Close();
             }
-            else
-                Close();
+            catch (Exception ex)
+            {
+                // A query that fails here, such as the faculty lookup when the database cannot be
+                // reached, is shown, and the form closes.
+                MessageBox.Show("No se ha podido generar la constancia\r\n\r\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                timerCerrar.Start();
+            }
            
         }
 
@@ -431,6 +441,9 @@ namespace Constancias_SIAE
                             MENSAJE_ADVERTENCIA = " debe " + diferencia.ToString() + " materias";
                     }
                     INTEGRAMENTE = obten_NdeM_materiasCursadas(datosAlumno.Rows[0]["semestre_actual"].ToString());
+                    // An empty text means the subject query failed, and its error has been shown.
+                    if (INTEGRAMENTE == "")
+                        return false;
                 }
                 else
                     MessageBox.Show("No se ha podido determinar si el cálculo del SEMESTRE ACTUAL del alumno es correcto. Favor de revisar.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -526,8 +539,10 @@ namespace Constancias_SIAE
                               ;
             DataTable consulta1 = new DataTable();
             consultaDatos(ref consulta1, consulta, parametrosMaterias(semestre_actual));
-            // No missing subjects gives "integramente las". consultaDatos also returns an empty
-            // table when the query fails, after showing the error.
+            // No missing subjects gives "integramente las". When the query fails, consultaDatos
+            // shows the error and returns a table with no columns, and the text is left empty.
+            if (consulta1.Columns.Count == 0)
+                return "";
             if (consulta1.Rows.Count == 0)
                 return "integramente las";
             else

@@ -130,6 +130,18 @@ namespace Constancias_SIAE.Tests
             Assert.Equal("", report.P("@ANO_CURSANDO"));
         }
 
+        [Fact]
+        public void AStudentWhoseSemesterIsNotCalculatedYetGetsTheWarningAndNoYear()
+        {
+            var messages = new List<string>();
+            var filas = Ui.RunPlan(Ui.Crea(1004, "Especial plan de estudios"), Elaboro, messages);
+            Assert.True(filas != null, string.Join("\n", messages));
+            Assert.Equal("", filas.Rows[0]["ano_cursando"]);
+            Assert.Contains("SEMESTRE ACTUAL", string.Join("\n", messages));
+
+            Assert.Equal("", Run("Especial descanso vacacional", Elaboro, 1004).P("@ANO_CURSANDO"));
+        }
+
         [Theory]
         [InlineData("Especial título en trámite")]
         [InlineData("Especial tesis")]
@@ -138,6 +150,22 @@ namespace Constancias_SIAE.Tests
             var messages = new List<string>();
             Assert.Null(Ui.Run(Ui.Crea(2001, constancia), Elaboro, messages));
             Assert.Contains("No se encontró la información del cargo 99.", string.Join("\n", messages));
+        }
+
+        [Theory]
+        [InlineData("Especial título en trámite")]
+        [InlineData("Especial tesis")]
+        [InlineData("Especial plan de estudios")]
+        [InlineData("Especial básica")]
+        [InlineData("Especial descanso vacacional")]
+        [InlineData("Beca de titulación")]
+        [InlineData("Manutención (NORMAL)")]
+        public void AConnectionLostAfterTheSearchShowsTheErrorAndNoReport(string constancia)
+        {
+            var messages = new List<string>();
+            var form = Ui.Crea(1001, constancia, Db.Conexion.Replace("Password=siae", "Password=otra"));
+            Assert.Null(constancia == "Especial plan de estudios" ? (object)Ui.RunPlan(form, Elaboro, messages) : Ui.Run(form, Elaboro, messages));
+            Assert.Contains("Login failed for user 'siae'", string.Join("\n", messages));
         }
 
         [Fact]

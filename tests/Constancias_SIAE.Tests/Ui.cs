@@ -12,12 +12,16 @@ namespace Constancias_SIAE.Tests
     static class Ui
     {
         /// <summary>Opens FormPrincipal, looks the student up and creates the chosen certificate's form.</summary>
-        public static Form Crea(long claveUnica, string constancia, params int[] parrafos)
+        public static Form Crea(long claveUnica, string constancia, params int[] parrafos) => Crea(claveUnica, constancia, Db.Conexion, parrafos);
+
+        /// <summary>As Crea, with the certificate's form given <paramref name="conexion"/>, as when the connection is lost after the search.</summary>
+        public static Form Crea(long claveUnica, string constancia, string conexion, params int[] parrafos)
         {
             var principal = new FormPrincipal(Db.Conexion);
             principal.Show();
             Control("textBoxCLAVE_UNICA", principal).Text = claveUnica.ToString();
             ((Button)Control("buttonBuscar", principal)).PerformClick();
+            typeof(FormPrincipal).GetField("CADENA_CONEXION", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(principal, conexion);
             var lista = (ListBox)Control("listBoxCONSTANCIAS", principal);
             lista.SelectedIndex = lista.Items.IndexOf(constancia);
             foreach (int p in parrafos) ((CheckedListBox)Control("checkedListBoxPARRAFOS", principal)).SetItemChecked(p, true);

@@ -135,3 +135,8 @@ INSERT INTO dbo.ExamenesGrado VALUES (2001, 'MCB', 2018, '{A0}-06-20');
 -- 1003: a medicine student just enrolled, with no grades and no faculty data yet.
 INSERT INTO dbo.Alumnos VALUES (1003, 'Pedro', 'Ramos', 'Díaz', 'M', 'RADP050101HSLMZDA1');
 INSERT INTO dbo.AlumnosCarreras VALUES (1003, 'MED', 2013, {Y-2}, 0, 1, 'L', 1, 'R', '1');
+
+-- 1004: a medicine student whose faculty data row has no semester calculated yet.
+INSERT INTO dbo.Alumnos VALUES (1004, 'Sofía', 'Torres', 'Luna', 'F', 'TOLS050101MSLRNFA1');
+INSERT INTO dbo.AlumnosCarreras VALUES (1004, 'MED', 2013, {Y-2}, 0, 1, 'L', 1, 'R', '1');
+INSERT INTO dbo.AlumnosDatosFacultad (clave_unica, clave_carrera, clave_plan_estudios, generacion) VALUES (1004, 'MED', 2013, {Y-2});
