@@ -248,39 +248,39 @@ namespace Constancias_SIAE
         {
             //OBTENIENDO EL QUIEN DEL ACTIVE DIRECTORY---------------------------
             string elabor = "";
-            string GenerarPorUsuario = WindowsIdentity.GetCurrent().Name;
+            string usuario = WindowsIdentity.GetCurrent().Name;
             try
             {
-                GenerarPorUsuario = GenerarPorUsuario.Substring(GenerarPorUsuario.LastIndexOf('\\') + 1);
+                usuario = usuario.Substring(usuario.LastIndexOf('\\') + 1);
             }
             catch
             {
-                GenerarPorUsuario = "";
+                usuario = "";
             }
-            DirectorySearcher searcher1 = new DirectorySearcher();
-            searcher1.Filter = String.Format("sAMAccountName=" + GenerarPorUsuario);
-            searcher1.PropertiesToLoad.Add("memberOf");
+            DirectorySearcher searcher = new DirectorySearcher();
+            searcher.Filter = String.Format("sAMAccountName=" + usuario);
+            searcher.PropertiesToLoad.Add("memberOf");
 
             SearchResult result = null;
 
             try
             {
-                result = searcher1.FindOne();
+                result = searcher.FindOne();
             }
             catch
             {
                 result = null;
             }
 
-            searcher1.Dispose();
+            searcher.Dispose();
             if (result != null)
             {
                 try
                 {
-                    string x = result.Path;
-                    x = x.Substring(x.IndexOf('=') + 1);
-                    x = x.Substring(0, x.IndexOf(','));
-                    elabor = x.Trim();
+                    string path = result.Path;
+                    path = path.Substring(path.IndexOf('=') + 1);
+                    path = path.Substring(0, path.IndexOf(','));
+                    elabor = path.Trim();
                 }
                 catch
                 {

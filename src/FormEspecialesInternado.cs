@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Security.Principal;
-using System.Text;
 using System.Windows.Forms;
 using System.Data;
 using CrystalDecisions.CrystalReports.Engine;
@@ -374,7 +373,6 @@ namespace Constancias_SIAE
 
             search.Filter = string.Format("sAMAccountName=" + usuario);
             search.PropertiesToLoad.Add("memberOf");
-            StringBuilder result = new StringBuilder();
 
             SearchResult sResult = null;
             try

@@ -8,7 +8,6 @@ using System.IO;
 using System.Globalization;
 using System.DirectoryServices;
 using System.Security.Principal;
-using System.Text;
 
 namespace Constancias_SIAE
 {
@@ -167,7 +166,6 @@ namespace Constancias_SIAE
             DirectorySearcher ds = new DirectorySearcher();
             ds.Filter = string.Format("sAMAccountName=" + userName, userName);
             ds.PropertiesToLoad.Add("memberOf");
-            StringBuilder sb = new StringBuilder();
             SearchResult rs = null;
             try { rs = ds.FindOne(); }
             catch { rs = null; }

@@ -348,7 +348,6 @@ namespace Constancias_SIAE
             DirectorySearcher ds = new DirectorySearcher(); // Path LDAP
             ds.Filter = string.Format("sAMAccountName=" + nombreUsuario); //Por AccountName
             ds.PropertiesToLoad.Add("memberOf");
-            System.Text.StringBuilder resultado = new System.Text.StringBuilder();
             SearchResult sr = null;
             try
             {

@@ -6,7 +6,6 @@ using System.IO;
 using System.Security.Principal;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
-using System.Text;
 using System.DirectoryServices;
 namespace Constancias_SIAE
 {
@@ -153,7 +152,6 @@ namespace Constancias_SIAE
             DirectorySearcher search = new DirectorySearcher();
             search.Filter = String.Format("sAMAccountName=" + user + "", user);
             search.PropertiesToLoad.Add("memberOf");
-            StringBuilder szGroups = new StringBuilder();
             SearchResult result = null;
             try
             {

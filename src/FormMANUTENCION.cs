@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
@@ -200,7 +199,6 @@ namespace Constancias_SIAE
             DirectorySearcher searcher = new DirectorySearcher();
             searcher.Filter = string.Format("sAMAccountName=" + username);
             searcher.PropertiesToLoad.Add("memberOf");
-            StringBuilder groupNames = new StringBuilder();
             SearchResult result = null;
             try
             {
@@ -213,10 +211,10 @@ namespace Constancias_SIAE
             {
                 try
                 {
-                    string grpnames = result.Path;
-                    grpnames = grpnames.Substring(grpnames.IndexOf('=') + 1);
-                    grpnames = grpnames.Substring(0, grpnames.IndexOf(','));
-                    DISPLAY_NAME = grpnames.Trim();
+                    string path = result.Path;
+                    path = path.Substring(path.IndexOf('=') + 1);
+                    path = path.Substring(0, path.IndexOf(','));
+                    DISPLAY_NAME = path.Trim();
                 }
                 catch { DISPLAY_NAME = ""; }
             }                   

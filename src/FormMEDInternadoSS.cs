@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Security.Principal;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.DirectoryServices;
@@ -419,7 +418,6 @@ namespace Constancias_SIAE
 
             ds.PropertiesToLoad.Add("memberOf");
 
-            StringBuilder result = new StringBuilder();
             SearchResult adResult = null;
 
             try

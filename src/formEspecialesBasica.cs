@@ -535,20 +535,20 @@ namespace Constancias_SIAE
 			{
 				SUsuario = "";
 			}
-			DirectorySearcher D = new DirectorySearcher();
-			D.Filter = string.Format("sAMAccountName=" + SUsuario);
-			D.PropertiesToLoad.Add("memberOf");
+			DirectorySearcher searcher = new DirectorySearcher();
+			searcher.Filter = string.Format("sAMAccountName=" + SUsuario);
+			searcher.PropertiesToLoad.Add("memberOf");
 			SearchResult result = null;
 			try
 			{
-				result = D.FindOne();
+				result = searcher.FindOne();
 			}
 			catch
 			{
 				result = null;
 			}
-			D.Dispose();
-			if ((result != null))
+			searcher.Dispose();
+			if (result != null)
 			{
 				try
 				{
