@@ -187,10 +187,10 @@ namespace Constancias_SIAE
         {
             try
             {
-                SqlDataAdapter IMP_USUARIOxCONCEPTOxPROVEEDOR = new SqlDataAdapter(txt_consulta, this.CADENA_CONEXION);
+                SqlDataAdapter adaptador = new SqlDataAdapter(txt_consulta, this.CADENA_CONEXION);
                 if (parametros != null && parametros.Length > 0)
-                    IMP_USUARIOxCONCEPTOxPROVEEDOR.SelectCommand.Parameters.AddRange(parametros);
-                IMP_USUARIOxCONCEPTOxPROVEEDOR.Fill(consulta);
+                    adaptador.SelectCommand.Parameters.AddRange(parametros);
+                adaptador.Fill(consulta);
             }
             catch (Exception ex)
             {

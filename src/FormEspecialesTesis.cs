@@ -440,10 +440,10 @@ namespace Constancias_SIAE
         {
             try
             {
-                SqlDataAdapter conexion = new SqlDataAdapter(txt_consulta, PARAMETROS.CADENA_CONEXION);
+                SqlDataAdapter adaptador = new SqlDataAdapter(txt_consulta, PARAMETROS.CADENA_CONEXION);
                 if (parametros != null)
-                    conexion.SelectCommand.Parameters.AddRange(parametros);
-                conexion.Fill(consulta);
+                    adaptador.SelectCommand.Parameters.AddRange(parametros);
+                adaptador.Fill(consulta);
             }
             catch (Exception ex)
             {

@@ -578,10 +578,10 @@ namespace Constancias_SIAE
             {
                 // Any error is shown and replaces the table with an empty one. This includes a
                 // partly filled table. This is why the table is passed by ref.
-                SqlDataAdapter sql3 = new SqlDataAdapter(txt_consulta, CADENA_CONEXION);
+                SqlDataAdapter adaptador = new SqlDataAdapter(txt_consulta, CADENA_CONEXION);
                 if (parametros != null)
-                    sql3.SelectCommand.Parameters.AddRange(parametros);
-                sql3.Fill(consulta);
+                    adaptador.SelectCommand.Parameters.AddRange(parametros);
+                adaptador.Fill(consulta);
             }
             catch (Exception ex)
             {

@@ -287,10 +287,10 @@ namespace Constancias_SIAE
         {
             try
             {
-                SqlDataAdapter conexion = new SqlDataAdapter(txt_consulta, CADENA_CONEXION);
+                SqlDataAdapter adaptador = new SqlDataAdapter(txt_consulta, CADENA_CONEXION);
                 // With no parameters passed, an empty array is added and nothing changes.
-                conexion.SelectCommand.Parameters.AddRange(parametros);
-                conexion.Fill(consulta);
+                adaptador.SelectCommand.Parameters.AddRange(parametros);
+                adaptador.Fill(consulta);
             }
             catch (Exception ex)
             {
