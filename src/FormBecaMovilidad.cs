@@ -491,7 +491,7 @@ namespace Constancias_SIAE
                     new SqlParameter("@clave_unica", this.CLAVE_UNICA));
 
                 if (DT_CONSULTA_DATOS.Rows.Count > 0)
-                    return this.PERIODO_ESP == "IV" ? " (CURSO DE INVIERNO)" : " (CURSO DE VERANO)"; ;
+                    return this.PERIODO_ESP == "IV" ? " (CURSO DE INVIERNO)" : " (CURSO DE VERANO)";
             }
 
             return "";

@@ -147,8 +147,8 @@ namespace Constancias_SIAE
                                         " periodo ";
             DataTable consulta_ciclos = new DataTable();
             this.consultaDatos(ref consulta_ciclos, txt_consulta,
-                new SqlParameter("@clave_ciclo_escolar", (object)this._cicloEscolar.Ciclo ?? ""),
-                new SqlParameter("@periodo", (object)this._cicloEscolar.Periodo ?? ""));
+                new SqlParameter("@clave_ciclo_escolar", this._cicloEscolar.Ciclo ?? ""),
+                new SqlParameter("@periodo", this._cicloEscolar.Periodo ?? ""));
             if (consulta_ciclos.Rows.Count > 0)
                 this.R_FECHAS_VACACIONES = this.formateaRangoFechas(consulta_ciclos.Rows[0]["ini"].ToString(), consulta_ciclos.Rows[0]["fin"].ToString());
 
@@ -157,7 +157,7 @@ namespace Constancias_SIAE
                                         " WHERE(id_dependencia = @id_dependencia) ";
             DataTable consulta_facultad = new DataTable();
             this.consultaDatos(ref consulta_facultad, txt_consulta,
-                new SqlParameter("@id_dependencia", (object)this.PARAMETROS.ID_DEPENDENCIA ?? ""));
+                new SqlParameter("@id_dependencia", this.PARAMETROS.ID_DEPENDENCIA ?? ""));
             this.R_LEMA = consulta_facultad.Rows.Count > 0 ? consulta_facultad.Rows[0]["lema_facultad"].ToString().Trim() : "";
 
             txt_consulta = " SELECT semestre_actual, promedio, ordenxgeneracion " +
@@ -166,9 +166,9 @@ namespace Constancias_SIAE
             DataTable consulta = new DataTable();
             this.consultaDatos(ref consulta, txt_consulta,
                 new SqlParameter("@clave_unica", this.PARAMETROS.CLAVE_UNICA),
-                new SqlParameter("@clave_carrera", (object)this.PARAMETROS.CLAVE_CARRERA ?? ""),
+                new SqlParameter("@clave_carrera", this.PARAMETROS.CLAVE_CARRERA ?? ""),
                 new SqlParameter("@clave_plan_estudios", this.PARAMETROS.CLAVE_PLAN_ESTUDIOS),
-                new SqlParameter("@generacion", (object)this.PARAMETROS.GENERACION));
+                new SqlParameter("@generacion", this.PARAMETROS.GENERACION));
 
             // A zero or negative semester, one not calculated yet (NULL), or no row, only warns
             // and continues; the ordinal then comes out empty.
@@ -320,12 +320,12 @@ namespace Constancias_SIAE
                                         " sexo ";
             DataTable consulta = new DataTable();
             this.consultaDatos(ref consulta, txt_consulta,
-                new SqlParameter("@id_autoridad_cargo", (object)ID_AUTORIDAD_CARGO_QUE_FIRMA ?? ""));
+                new SqlParameter("@id_autoridad_cargo", ID_AUTORIDAD_CARGO_QUE_FIRMA ?? ""));
             if (consulta.Rows.Count == 0)
             {
                 DataTable cargo = new DataTable();
                 this.consultaDatos(ref cargo, "SELECT nombre_autoridad_cargo FROM dbo.AutoridadesCargos WHERE(id_autoridad_cargo = @id_autoridad_cargo)",
-                    new SqlParameter("@id_autoridad_cargo", (object)ID_AUTORIDAD_CARGO_QUE_FIRMA ?? ""));
+                    new SqlParameter("@id_autoridad_cargo", ID_AUTORIDAD_CARGO_QUE_FIRMA ?? ""));
                 MessageBox.Show("No se encontró la información del " + (cargo.Rows.Count > 0 ? cargo.Rows[0]["nombre_autoridad_cargo"].ToString() : "cargo " + ID_AUTORIDAD_CARGO_QUE_FIRMA) + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else if (consulta.Rows[0]["sexo"].ToString() == "Z")

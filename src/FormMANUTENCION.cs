@@ -562,13 +562,13 @@ namespace Constancias_SIAE
         {
             return new SqlParameter[]
             {
-                new SqlParameter("@clave_carrera", (object)(CLAVE_CARRERA ?? "")),
-                new SqlParameter("@clave_plan_estudios", (object)CLAVE_PLAN_ESTUDIOS),
-                new SqlParameter("@nivel", (object)(semestre_actual ?? "")),
-                new SqlParameter("@clave_unica", (object)CLAVE_UNICA),
-                new SqlParameter("@generacion", (object)GENERACION),
-                new SqlParameter("@clave_ciclo_escolar", (object)(CLAVE_CICLO_ESCOLAR ?? "")),
-                new SqlParameter("@periodo", (object)(PERIODO ?? ""))
+                new SqlParameter("@clave_carrera", CLAVE_CARRERA ?? ""),
+                new SqlParameter("@clave_plan_estudios", CLAVE_PLAN_ESTUDIOS),
+                new SqlParameter("@nivel", semestre_actual ?? ""),
+                new SqlParameter("@clave_unica", CLAVE_UNICA),
+                new SqlParameter("@generacion", GENERACION),
+                new SqlParameter("@clave_ciclo_escolar", CLAVE_CICLO_ESCOLAR ?? ""),
+                new SqlParameter("@periodo", PERIODO ?? "")
             };
         }
 

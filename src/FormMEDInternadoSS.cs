@@ -174,7 +174,7 @@ namespace Constancias_SIAE
                 {
                     // semestre_actual minus one gives the completed periods, so 11 gives 10.
                     // Anything unparsable becomes 0, which always fails the check below.
-                    semestre = Convert.ToInt32(Convert.ToInt32(consulta.Rows[0]["semestre_actual"].ToString())) - 1;
+                    semestre = Convert.ToInt32(consulta.Rows[0]["semestre_actual"].ToString()) - 1;
                 }
                 catch
                 {
