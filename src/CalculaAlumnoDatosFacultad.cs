@@ -151,18 +151,18 @@ namespace Constancias_SIAE
                 // A value with an empty side, such as ".5" or "8.", is returned unchanged.
                 if (p[0] != "" && p[1] != "")
                 {
-                    int PXento = -1;
+                    int parteEntera = -1;
                     try
                     {
-                        PXento = Convert.ToInt32(p[0]);
+                        parteEntera = Convert.ToInt32(p[0]);
                     }
                     catch
                     {
-                        PXento = -1;
+                        parteEntera = -1;
                     }
-                    if (PXento >= 0)
+                    if (parteEntera >= 0)
                     {
-                        switch (PXento)
+                        switch (parteEntera)
                         {
                             case 0: promedio = promedio + " (cero." + p[1] + ")"; break;
                             case 1: promedio = promedio + " (uno." + p[1] + ")"; break;

@@ -443,9 +443,9 @@ namespace Constancias_SIAE
             {
                 try
                 {
-                    string[] TT = corta.Split('/');
+                    string[] partes = corta.Split('/');
                     string mes = "";
-                    switch (Convert.ToInt32(TT[1]))
+                    switch (Convert.ToInt32(partes[1]))
                     {
                         case 1: mes = "Enero"; break;
                         case 2: mes = "Febrero"; break;
@@ -461,7 +461,7 @@ namespace Constancias_SIAE
                         case 12: mes = "Diciembre"; break;
                     }
 
-                    fecha = TT[0] + " de " + mes + " del " + TT[2];
+                    fecha = partes[0] + " de " + mes + " del " + partes[2];
                 }
                 catch
                 {

@@ -123,11 +123,11 @@ namespace Constancias_SIAE
 
             //Calcula al Alumno y su informacion para la 
             //Constancia de la Beca de Servicio Social
-            CalculaAlumnoDatosFacultad alumnos_semestre_anterior =
+            CalculaAlumnoDatosFacultad calculo_alumno =
                new CalculaAlumnoDatosFacultad(this.CADENA_CONEXION, this.CLAVE_UNICA, this.CLAVE_CARRERA,
                 this.CLAVE_PLAN_ESTUDIOS.ToString(), this.CLAVE_AREA_ESPECIALIZACION.ToString(),
                 this.GENERACION.ToString(), this.CLAVE_ESTATUS, this.ID_DEPENDENCIA);
-            if (!alumnos_semestre_anterior.calculaDatosFacultad())
+            if (!calculo_alumno.calculaDatosFacultad())
             {
                 return false;
             }
@@ -238,10 +238,10 @@ namespace Constancias_SIAE
             }
             else
             {
-                DataTable tabla_ahuevo = new DataTable();
-                consultaDatos(ref tabla_ahuevo, "SELECT nombre_autoridad_cargo FROM dbo.AutoridadesCargos " +
+                DataTable cargo = new DataTable();
+                consultaDatos(ref cargo, "SELECT nombre_autoridad_cargo FROM dbo.AutoridadesCargos " +
                     "WHERE(id_autoridad_cargo = " + ID_AUTORIDAD_uno + ")");
-                MessageBox.Show("No se encontró la información del " + (tabla_ahuevo.Rows.Count > 0 ? tabla_ahuevo.Rows[0]["nombre_autoridad_cargo"].ToString() : "cargo " + ID_AUTORIDAD_uno)
+                MessageBox.Show("No se encontró la información del " + (cargo.Rows.Count > 0 ? cargo.Rows[0]["nombre_autoridad_cargo"].ToString() : "cargo " + ID_AUTORIDAD_uno)
                     + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -273,10 +273,10 @@ namespace Constancias_SIAE
                 }
                 else
                 {
-                    DataTable tabla_ahuevo = new DataTable();
-                    consultaDatos(ref tabla_ahuevo, "SELECT nombre_autoridad_cargo FROM dbo.AutoridadesCargos " +
+                    DataTable cargo = new DataTable();
+                    consultaDatos(ref cargo, "SELECT nombre_autoridad_cargo FROM dbo.AutoridadesCargos " +
                                          "WHERE(id_autoridad_cargo = " + ID_AUTORIDAD_dos + ")");
-                    MessageBox.Show("No se encontró la información del " + (tabla_ahuevo.Rows.Count > 0 ? tabla_ahuevo.Rows[0]["nombre_autoridad_cargo"].ToString() : "cargo " + ID_AUTORIDAD_dos)
+                    MessageBox.Show("No se encontró la información del " + (cargo.Rows.Count > 0 ? cargo.Rows[0]["nombre_autoridad_cargo"].ToString() : "cargo " + ID_AUTORIDAD_dos)
                         + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }

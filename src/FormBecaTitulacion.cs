@@ -371,7 +371,7 @@ namespace Constancias_SIAE
             // Carga autoridades que firman cada constancia.
             Autoridades autoridades = new Autoridades(CADENA_CONEXION, CLAVE_UNICA.ToString(), CLAVE_CARRERA, CLAVE_PLAN_ESTUDIOS.ToString(), GENERACION.ToString(), CARRERA_ACTIVA.ToString());
             // Obtengo clave de autoridades
-            string estudiantes = autoridades.obtenAutoridadQueFirma(ID_CONSTANCIA, "1", "9");
+            string primera = autoridades.obtenAutoridadQueFirma(ID_CONSTANCIA, "1", "9");
             // A value of "0" means the constancia has no second signer, and the lookup further
             // down is skipped in that case.
             string posterior = autoridades.obtenAutoridadQueFirma(ID_CONSTANCIA, "2", "0");
@@ -384,17 +384,17 @@ namespace Constancias_SIAE
             "           dbo.AutoridadesCargos ON dbo.AutoridadesXCargos.id_autoridad_cargo = dbo.AutoridadesCargos.id_autoridad_cargo INNER JOIN " +
             "           dbo.Profesores ON dbo.AutoridadesXCargos.rpe_profesor = dbo.Profesores.rpe_profesor " +
             " WHERE     (CONVERT(VARCHAR, dbo.AutoridadesXCargos.fecha_inicio, 111) <= CONVERT(VARCHAR, GETDATE(), 111)) AND (CONVERT(VARCHAR, " +
-            "           dbo.AutoridadesXCargos.fecha_termino, 111) >= CONVERT(VARCHAR, GETDATE(), 111)) AND (dbo.AutoridadesCargos.id_autoridad_cargo = @estudiantes OR " +
+            "           dbo.AutoridadesXCargos.fecha_termino, 111) >= CONVERT(VARCHAR, GETDATE(), 111)) AND (dbo.AutoridadesCargos.id_autoridad_cargo = @primera OR " +
             "           dbo.AutoridadesCargos.id_autoridad_cargo = @posterior) ";
             // Only assignments whose start and end dates, compared as yyyy/mm/dd strings, include
             // today are returned.
             DataTable datos_por_id = new DataTable();
             consultaDatos(ref datos_por_id, consulta,
-                          new SqlParameter("@estudiantes", estudiantes),
+                          new SqlParameter("@primera", primera),
                           new SqlParameter("@posterior", posterior));
             // Both signers come from the one query above; here the rows are split by position id
             // using a DataTable filter expression built from the id text.
-            DataRow[] filas_unica = datos_por_id.Columns.Contains("id_autoridad_cargo") ? datos_por_id.Select("id_autoridad_cargo = " + estudiantes + " ") : new DataRow[0];
+            DataRow[] filas_unica = datos_por_id.Columns.Contains("id_autoridad_cargo") ? datos_por_id.Select("id_autoridad_cargo = " + primera + " ") : new DataRow[0];
             if (filas_unica.Length > 0)
             {
                 // Se tienen autoridad para Constancias de las que Firma Estudiantes.
@@ -422,10 +422,10 @@ namespace Constancias_SIAE
                 // No se encontraron las autoridades.
                 DataTable cargo_vacio = new DataTable();
                 consultaDatos(ref cargo_vacio, "SELECT nombre_autoridad_cargo FROM dbo.AutoridadesCargos WHERE(id_autoridad_cargo = @id_autoridad_cargo)",
-                              new SqlParameter("@id_autoridad_cargo", estudiantes));
+                              new SqlParameter("@id_autoridad_cargo", primera));
                 // The error names the missing position by looking up its catalog name. The method
                 // then returns false and the form closes.
-                MessageBox.Show("No se encontró la información del " + (cargo_vacio.Rows.Count > 0 ? cargo_vacio.Rows[0]["nombre_autoridad_cargo"].ToString() : "cargo " + estudiantes) + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("No se encontró la información del " + (cargo_vacio.Rows.Count > 0 ? cargo_vacio.Rows[0]["nombre_autoridad_cargo"].ToString() : "cargo " + primera) + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             // Obtengo datos de posterior solo si es diferente de 0.

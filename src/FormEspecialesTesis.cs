@@ -160,16 +160,15 @@ namespace Constancias_SIAE
             }
             else
             {
-                DataTable paras = new DataTable();
-                consultaDatos(ref paras, " SELECT CONVERT(VARCHAR, GETDATE(), 111) AS fecha ");
-                string[] fec_act = paras.Rows[0]["fecha"].ToString().Split('/');
+                DataTable consulta_hoy = new DataTable();
+                consultaDatos(ref consulta_hoy, " SELECT CONVERT(VARCHAR, GETDATE(), 111) AS fecha ");
 
                 _cicloEscolar = obtenCicloEscolarActual();
                 
                 inicio_cursos = _cicloEscolar.Periodo == "S1" ? _cicloEscolar.AnioInicio.ToString() + "/08/15" : _cicloEscolar.AnioInicio.ToString() + "/12/15";
                 fin_cursos = _cicloEscolar.Periodo == "S1" ? _cicloEscolar.AnioFin.ToString() + "/01/15" : _cicloEscolar.AnioFin.ToString() + "/06/01";
-                fecha_actual = paras.Rows[0]["fecha"].ToString();
-                R_FECHA_ACTUAL = paras.Rows[0]["fecha"].ToString();
+                fecha_actual = consulta_hoy.Rows[0]["fecha"].ToString();
+                R_FECHA_ACTUAL = consulta_hoy.Rows[0]["fecha"].ToString();
             }
 
             // Both strings are yyyy/MM/dd, so the split gives [year, month, day].
@@ -264,9 +263,9 @@ namespace Constancias_SIAE
             R_AL_MISMO = PARAMETROS.SEXO == "F" ? "a la misma" : "al mismo";
             R_EL_ALUMNO = PARAMETROS.SEXO == "F" ? "la alumna" : "el alumno";
 
-            DataTable paras = new DataTable();
-            consultaDatos(ref paras, " SELECT  CONVERT(DATETIME, GETDATE(), 111) AS hoy ");
-            R_FECHA_ACTUAL = obtenFechaEnLetra(DateTime.Parse(paras.Rows[0]["hoy"].ToString()));
+            DataTable consulta_hoy = new DataTable();
+            consultaDatos(ref consulta_hoy, " SELECT  CONVERT(DATETIME, GETDATE(), 111) AS hoy ");
+            R_FECHA_ACTUAL = obtenFechaEnLetra(DateTime.Parse(consulta_hoy.Rows[0]["hoy"].ToString()));
             
             string txt_lema = " SELECT lema_facultad " +
                               " FROM dbo.Facultad " +

@@ -370,14 +370,14 @@ namespace Constancias_SIAE
             if (TIPO_REPORTE == "NORMAL")
             {
                 /*parámetros de ListaInscritas */
-                string ciclo_frj = ANO_ANTERIOR.primer_ciclo.clave_ciclo_escolar;
+                string clave_ciclo_anterior = ANO_ANTERIOR.primer_ciclo.clave_ciclo_escolar;
                 cryRpt.SetParameterValue("@clave_unica", CLAVE_UNICA, "ListaInscritas.rpt");
-                cryRpt.SetParameterValue("@clave_ciclo_escolar", ciclo_frj, "ListaInscritas.rpt");
+                cryRpt.SetParameterValue("@clave_ciclo_escolar", clave_ciclo_anterior, "ListaInscritas.rpt");
                 cryRpt.SetParameterValue("@periodo", ANO_ANTERIOR.primer_ciclo.periodo, "ListaInscritas.rpt");
                 cryRpt.SetParameterValue("@clave_carrera", CLAVE_CARRERA, "ListaInscritas.rpt");
                 cryRpt.SetParameterValue("@clave_plan_estudios", CLAVE_PLAN_ESTUDIOS, "ListaInscritas.rpt");
                 cryRpt.SetParameterValue("@clave_unica", CLAVE_UNICA, "ListaInscritas.rpt - 01");
-                cryRpt.SetParameterValue("@clave_ciclo_escolar", ciclo_frj, "ListaInscritas.rpt - 01");
+                cryRpt.SetParameterValue("@clave_ciclo_escolar", clave_ciclo_anterior, "ListaInscritas.rpt - 01");
                 cryRpt.SetParameterValue("@periodo", ANO_ANTERIOR.segundo_ciclo.periodo, "ListaInscritas.rpt - 01");
                 cryRpt.SetParameterValue("@clave_carrera", CLAVE_CARRERA, "ListaInscritas.rpt - 01");
                 cryRpt.SetParameterValue("@clave_plan_estudios", CLAVE_PLAN_ESTUDIOS, "ListaInscritas.rpt - 01"); 

@@ -1225,9 +1225,9 @@ namespace Constancias_SIAE
                     int hora_ini = (int)Convert.ToDecimal(descripcion_dias.Rows[i]["hora_inicio"].ToString());
                     while (hora_ini < (int)Convert.ToDecimal(descripcion_dias.Rows[i]["hora_final"].ToString()))
                     {
-                        int ingub = hora_ini - 7;
+                        int pos = hora_ini - 7;
                         // An hour before 7, or at 22 or later, falls outside the array and throws.
-                        G_HORARIO_ALUMNO[dia, ingub] = true;
+                        G_HORARIO_ALUMNO[dia, pos] = true;
                         hora_ini++;
                     }
                 }
