@@ -146,7 +146,7 @@ namespace Constancias_SIAE
         /// lets the form paint its waiting picture before the blocking database work runs on the UI
         /// thread.
         /// </summary>
-        private void FormEspecialesBasica_Load(object sender, EventArgs e)
+        private void FormEspecialesInternado_Load(object sender, EventArgs e)
         {
             Opacity = 1;
 
@@ -1232,7 +1232,7 @@ namespace Constancias_SIAE
             this.Opacity = 0D;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "CONSTANCIAS";
-            this.Load += new System.EventHandler(this.FormEspecialesBasica_Load);
+            this.Load += new System.EventHandler(this.FormEspecialesInternado_Load);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxEspera)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

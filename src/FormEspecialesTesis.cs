@@ -78,7 +78,7 @@ namespace Constancias_SIAE
             InitializeComponent();
         }
 
-        private void FormEspecialesDescVac_Load(object sender, EventArgs e)
+        private void FormEspecialesTesis_Load(object sender, EventArgs e)
         {
             // The designer starts the form at Opacity 0. It becomes visible here, and the heavy
             // queries are deferred to the 20 ms timer so the wait picture paints before the UI

@@ -107,7 +107,7 @@ namespace Constancias_SIAE
             this.Opacity = 0D;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "CONSTANCIAS";
-            this.Load += new System.EventHandler(this.FormEspecialesDescVac_Load);
+            this.Load += new System.EventHandler(this.FormEspecialesTituloTramite_Load);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxEspera)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -57,7 +57,7 @@ namespace Constancias_SIAE
         /// The designer creates the form with Opacity 0. The timer defers the queries and dialogs
         /// until the form and its wait image have been shown.
         /// </summary>
-        private void FormEspecialesDescVac_Load(object sender, EventArgs e)
+        private void FormEspecialesTituloTramite_Load(object sender, EventArgs e)
         {
             Opacity = 1;
             timerEspera.Start();

@@ -87,7 +87,7 @@ namespace Constancias_SIAE
             InitializeComponent();
         }
 
-        private void FormBuenaConducta_Load(object sender, EventArgs e)
+        private void FormFormatoUnicoAcademico_Load(object sender, EventArgs e)
         {
             // The designer starts the form at Opacity 0, so it shows only once Load runs.
             Opacity = 1;
@@ -1230,7 +1230,7 @@ namespace Constancias_SIAE
             this.Opacity = 0D;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "CONSTANCIAS";
-            this.Load += new System.EventHandler(this.FormBuenaConducta_Load);
+            this.Load += new System.EventHandler(this.FormFormatoUnicoAcademico_Load);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxEspera)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -306,7 +306,7 @@ namespace Constancias_SIAE
             this.Name = "FormMANUTENCION";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "CONSTANCIAS";
-            this.Load += new System.EventHandler(this.FormPRONAVE_1_Load);
+            this.Load += new System.EventHandler(this.FormMANUTENCION_Load);
             ((System.ComponentModel.ISupportInitialize)(this.escolarDataSet)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pRONABEcicloActualBindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pRONABEanosEscolaresBindingSource)).EndInit();

@@ -98,7 +98,7 @@ namespace Constancias_SIAE
             
         }
  
-        private void FormPRONAVE_1_Load(object sender, EventArgs e)
+        private void FormMANUTENCION_Load(object sender, EventArgs e)
         {
             //INICIAMOS EL COMBOBOX DE PROMEDIO
             comboBoxUSANDO_PROMEDIO.SelectedIndex = 0;
