@@ -702,8 +702,6 @@ namespace Constancias_SIAE
                 DataTable rs2 = new DataTable();
                 consultaDatos(ref rs2, " SELECT CONVERT(VARCHAR, GETDATE(), 111) AS fecha ");
 
-                string[] fecha      = rs2.Rows[0]["fecha"].ToString().Split('/');
-
                 ini_str = _cicloEscolar.Periodo == "S1" 
                             ? _cicloEscolar.AnioInicio.ToString() + "/08/15" 
                             : _cicloEscolar.AnioInicio.ToString() + "/12/15";

@@ -326,7 +326,7 @@ namespace Constancias_SIAE
             if (fecha.Day == 1)
                 result = "al primer día del mes de ";
             else
-                result = "a los " + let.ToCustomCardinal(Convert.ToInt32(fecha.Day)).Trim() + " días del mes de ";
+                result = "a los " + let.ToCustomCardinal(fecha.Day).Trim() + " días del mes de ";
             if (fecha.Month == 1)
                 result = result + "enero";
             else if (fecha.Month == 2)
@@ -351,7 +351,7 @@ namespace Constancias_SIAE
                 result = result + "noviembre";
             else if (fecha.Month == 12)
                 result = result + "diciembre";
-            result = result + " del año " + let.ToCustomCardinal(Convert.ToInt32(fecha.Year)).Trim();
+            result = result + " del año " + let.ToCustomCardinal(fecha.Year).Trim();
             return result;
         }
 

@@ -460,7 +460,7 @@ namespace Constancias_SIAE
             if (fecha.Day == 1)
                 fecha_en_letra = "al primer día del mes de ";
             else
-                fecha_en_letra = "a los " + let.ToCustomCardinal(Convert.ToInt32(fecha.Day)).Trim() + " días del mes de ";
+                fecha_en_letra = "a los " + let.ToCustomCardinal(fecha.Day).Trim() + " días del mes de ";
               if (fecha.Month == 1)
                 fecha_en_letra += ("enero");
             else if (fecha.Month == 2)
@@ -485,7 +485,7 @@ namespace Constancias_SIAE
                 fecha_en_letra += ("noviembre");
             else if (fecha.Month == 12)
                 fecha_en_letra += ("diciembre");
-            fecha_en_letra += " del año " + let.ToCustomCardinal(Convert.ToInt32(fecha.Year)).Trim();
+            fecha_en_letra += " del año " + let.ToCustomCardinal(fecha.Year).Trim();
             return fecha_en_letra;
         }
 

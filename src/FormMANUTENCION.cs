@@ -593,13 +593,12 @@ namespace Constancias_SIAE
         private void obtenFechaActualEnLetra()
         {
             FECHA_ACTUAL_LETRA = "";
-            DateTime fecha = new DateTime();
-            fecha = System.DateTime.Now;
+            DateTime fecha = System.DateTime.Now;
             Numalet let = new Numalet();
             
             // The day and year words come from Numalet. The date is taken from the local clock,
             // not FECHA_ACTUAL.
-            FECHA_ACTUAL_LETRA = let.ToCustomCardinal(Convert.ToInt32(fecha.Day)).Trim() + " días del mes de ";
+            FECHA_ACTUAL_LETRA = let.ToCustomCardinal(fecha.Day).Trim() + " días del mes de ";
             if(fecha.Month==1)
                 FECHA_ACTUAL_LETRA+="enero";
             else if(fecha.Month==2)
@@ -624,7 +623,7 @@ namespace Constancias_SIAE
                 FECHA_ACTUAL_LETRA+="noviembre";
             else if(fecha.Month==12)
                 FECHA_ACTUAL_LETRA+="diciembre";
-            FECHA_ACTUAL_LETRA+=" del año " + let.ToCustomCardinal(Convert.ToInt32(fecha.Year)).Trim();
+            FECHA_ACTUAL_LETRA+=" del año " + let.ToCustomCardinal(fecha.Year).Trim();
         }
 
         private int obtenDescripcionSemestreActual(string semestre_actual)

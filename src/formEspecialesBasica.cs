@@ -578,7 +578,7 @@ namespace Constancias_SIAE
             if (fecha.Day == 1)
                 fecha_en_letra = "al primer día del mes de ";
             else
-                fecha_en_letra = "a los " + a_letra.ToCustomCardinal(Convert.ToInt32(fecha.Day)).Trim() + " días del mes de ";
+                fecha_en_letra = "a los " + a_letra.ToCustomCardinal(fecha.Day).Trim() + " días del mes de ";
 
             if (fecha.Month == 1)
                 fecha_en_letra += "enero";
@@ -605,7 +605,7 @@ namespace Constancias_SIAE
             else if (fecha.Month == 12)
                 fecha_en_letra += "diciembre";
 
-            fecha_en_letra += " del año " + a_letra.ToCustomCardinal(Convert.ToInt32(fecha.Year)).Trim();
+            fecha_en_letra += " del año " + a_letra.ToCustomCardinal(fecha.Year).Trim();
             return fecha_en_letra;
         }
 
