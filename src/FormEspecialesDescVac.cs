@@ -440,8 +440,7 @@ namespace Constancias_SIAE
         /// </summary>
         private string formateaFecha(string[] fecha)
         {
-            string fecha_f = fecha[2] + " de " + this.obtenDescripcionMes(fecha[1]) + " del " + fecha[0];
-            return fecha_f;
+            return fecha[2] + " de " + this.obtenDescripcionMes(fecha[1]) + " del " + fecha[0];
         }
 
         /// <summary>

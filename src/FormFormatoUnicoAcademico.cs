@@ -117,13 +117,13 @@ namespace Constancias_SIAE
             // DATOS DE LA FACULTAD: FIN
 
             // CALCULO DE DATOS DE FACULTAD POR ALUMNO: INICIO
-            CalculaAlumnoDatosFacultad cc = new CalculaAlumnoDatosFacultad(CADENA_CONEXION, CLAVE_UNICA, CLAVE_CARRERA,
+            CalculaAlumnoDatosFacultad calculo_alumno = new CalculaAlumnoDatosFacultad(CADENA_CONEXION, CLAVE_UNICA, CLAVE_CARRERA,
                                                CLAVE_PLAN_ESTUDIOS.ToString(), CLAVE_AREA_ESPECIALIZACION.ToString(), GENERACION.ToString(),
                                                CLAVE_ESTATUS, ID_FACULTAD);
             // Needs ID_FACULTAD, which cargaDatosBase_Facultad must have loaded first. Likewise,
             // cargaDatosBase_Ciclos must run before cargaDatos_Horario, which reads the current
             // cycle and period.
-            if (!cc.calculaDatosFacultad()) return false;
+            if (!calculo_alumno.calculaDatosFacultad()) return false;
             // CALCULO DE DATOS DE FACULTAD POR ALUMNO: FIN
 
             // DATOS DEL INGRESO DEL ALUMNO: INICIO

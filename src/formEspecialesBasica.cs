@@ -765,8 +765,7 @@ namespace Constancias_SIAE
 				/// </summary>
 				private string obtenDescSem(DataRow ciclo)
 		{
-			string descripcion = ciclo["periodo"].ToString() == "S1" ? "Agosto-Diciembre " + ciclo["clave_ciclo_escolar"].ToString().Split('-')[0] : "Enero-Junio " + ciclo["clave_ciclo_escolar"].ToString().Split('-')[1];
-			return descripcion;
+			return ciclo["periodo"].ToString() == "S1" ? "Agosto-Diciembre " + ciclo["clave_ciclo_escolar"].ToString().Split('-')[0] : "Enero-Junio " + ciclo["clave_ciclo_escolar"].ToString().Split('-')[1];
 		}
 
         /// <summary>
